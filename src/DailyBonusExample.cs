@@ -1,0 +1,20 @@
+using System;
+using UnityEngine;
+
+public class DailyBonusExample : MonoBehaviour {
+    public int d = 0;
+    public void OnOpen()
+    {
+        var canvasObj = (GameObject)Instantiate(Resources.Load("DailyBonusCanvas"));
+    }
+    public void OneDayLater()
+    {
+        DateTime now = DateTime.Now;
+        // d++ is post-increment, so the first call stores today, the next yesterday, and so on.
+        DateTime nowAddDays = now.AddDays(-(d++));
+        // Clears the claimed flag so the reward can be taken again.
+        PlayerPrefs.SetInt("HasGotReward", 0);
+        PlayerPrefs.SetInt("NowDay", nowAddDays.DayOfYear);
+        Debug.Log("OneDayLater");
+    }
+}

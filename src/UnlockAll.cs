@@ -1,0 +1,31 @@
+using UnityEngine;
+public class UnlockAll : MonoBehaviour {
+
+    public int currentBackPressCount = 0;
+    public int targetCount = 100;
+	// Use this for initialization
+	void Start () {
+		
+	}
+    static void UNlockAllData()
+    {
+    }
+	// Update is called once per frame
+	void Update () {
+        // Stops counting once the target is reached, so the unlock call runs once per component
+        // lifetime.
+        if (currentBackPressCount< targetCount)
+        {
+            // Escape is the Android back button.
+            if (Input.GetKeyDown(KeyCode.Escape))
+            {
+                currentBackPressCount++;
+            }
+            if (currentBackPressCount>= targetCount)
+            {
+                UNlockAllData();
+            }
+        }
+	}
+    
+}

@@ -1,0 +1,43 @@
+using UnityEngine;
+using DG.Tweening;
+using DarkTonic.MasterAudio;
+using EnhancedUI.EnhancedScroller;
+using UnityEngine.UI;
+ public class jump : MonoBehaviour
+{
+    public float forward;
+    public float up;
+    public bool jumpBool;
+    public float maxForward=10;
+    public float maxUp=10;
+    public float speedForward=0.01f;
+    public float speedUp=0.01f;
+    void Start()
+    {
+    }
+
+    /// <summary>
+    /// GetKeyUp is polled in FixedUpdate, so a key release can be missed on frames with no physics
+    /// step.
+    /// </summary>
+    void FixedUpdate()
+    {
+        if (Input.GetKeyUp(KeyCode.Space)) { jumpBool = true; }
+        if (jumpBool)
+        {
+            // Speeds grow each step until just past the max, so they may overshoot by one
+            // increment. z is forced to 0.
+            if (forward<=maxForward)
+            {
+                forward += speedForward;
+
+            }
+            if (up <= maxUp)
+            {
+                up += speedUp;
+            }
+            transform.position = new Vector3(transform.position.x + forward, transform.position.y + up, 0);
+        }
+       
+    }
+} 
