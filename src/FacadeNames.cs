@@ -11,7 +11,8 @@ public enum DecorateCameraType
     Hand,
     Head,
     Back,
-    Side
+    Side,
+    DressingCenter
 }
 public enum DecorateType
 {

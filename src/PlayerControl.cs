@@ -39,7 +39,7 @@ public class PlayerControl : CharactorInfo
     {
         // Only the game scene auto-runs and reads the per-block drain from the level data; every
         // other scene shows the garage outfit instead.
-        if (inScene == InScene.game)
+        if (inScene == InScene.InGame)
         {
             for (int i = 0; i < inGameSceneHideObj.Length; i++)
             {

@@ -104,7 +104,7 @@ public class TransformAdjust : MonoBehaviour {
         Vector3 startValue = CurrentValue;
         // Only Local adds straight to the stored vector; Self and World move and rotate through
         // Translate and Rotate, which apply the offset along the axes of that space.
-        if (targetCaculation== TransformAdjustCalculation.Add)
+        if (targetCaculation== TransformAdjustCalculation.Addition)
         {
             if (targetSpace == TransformAdjustSpace.Local)
             {

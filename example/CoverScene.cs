@@ -1,0 +1,6 @@
+public static class CoverScene
+{
+    public static void Register()
+    {
+    }
+}

@@ -1,0 +1,6 @@
+public static class GarageScene
+{
+    public static void Register()
+    {
+    }
+}

@@ -1,0 +1,6 @@
+public static class InGameMainScene
+{
+    public static void Register()
+    {
+    }
+}
