@@ -1,6 +1,176 @@
+using System;
+using System.Collections.Generic;
+using EnhancedUI.EnhancedScroller;
+using Slate;
+using UnityEngine;
+using UnityEngine.UI;
+
+// Scene "Cover", the menu: the level map and scene picker (LevelAndScenePanel), the diamond counter,
+// the daily bonus opener, the intro cutscene; and the "DailyBonusCanvas" prefab it loads.
 public static class CoverScene
 {
     public static void Register()
     {
+        EngineHost.RegisterScene("Cover", Build);
+        EngineHost.RegisterAsset("DailyBonusCanvas", EngineHost.AsAsset(BuildDailyBonusCanvas).gameObject);
+    }
+
+    static GameObject Node(string _name, Transform _parent)
+    {
+        GameObject _obj = new GameObject(_name, typeof(RectTransform));
+        if (_parent != null)
+        {
+            _obj.transform.SetParent(_parent, false);
+        }
+        return _obj;
+    }
+
+    static T Add<T>(string _name, Transform _parent) where T : Component
+    {
+        return Node(_name, _parent).AddComponent<T>();
+    }
+
+    static Sprite MakeSprite(int _width, int _height)
+    {
+        return EngineHost.AsAsset(() => Sprite.Create(new Texture2D(_width, _height), new Rect(0, 0, _width, _height), new Vector2(0.5f, 0.5f)));
+    }
+
+    static Button AddButton(string _name, Transform _parent, Action _onClick)
+    {
+        Button _button = Add<Button>(_name, _parent);
+        _button.gameObject.AddComponent<Image>();
+        if (_onClick != null)
+        {
+            _button.onClick.AddListener(() => _onClick());
+        }
+        return _button;
+    }
+
+    static void Build()
+    {
+        Transform _canvas = Node("Canvas", null).transform;
+
+        // The level map and the scene picker.
+        LevelAndScenePanel _panel = Add<LevelAndScenePanel>("LevelAndScenePanel", _canvas);
+        Transform _map = Node("LevelMap", _panel.transform).transform;
+        Sprite _head = MakeSprite(120, 90), _selected = MakeSprite(110, 110), _notSelected = MakeSprite(90, 90);
+        for (int i = 1; i <= 40; i++)
+        {
+            levelItem _tile = Add<levelItem>("Level_" + i, _map);
+            _tile.transform.localPosition = new Vector3(i % 2 == 0 ? 120 : -120, i * 150, 0);
+            _tile.levelBg = Add<Image>("Bg", _tile.transform);
+            _tile.levelIcon = Add<Image>("Icon", _tile.transform);
+            _tile.selectImg = Add<Image>("Select", _tile.transform);
+            _tile.levelText = Add<Text>("Number", _tile.transform);
+            _tile.buttonMask = Add<Image>("Mask", _tile.transform).gameObject;
+            _tile.lockIcon = Add<Image>("Lock", _tile.transform).gameObject;
+            _tile.reward = Add<Image>("Reward", _tile.transform);
+            _tile.doubleImage = Add<Image>("Double", _tile.transform);
+            _tile.Star1 = Add<Image>("Star1", _tile.transform);
+            _tile.Star2 = Add<Image>("Star2", _tile.transform);
+            _tile.Diamond = Add<Image>("Diamond", _tile.transform);
+            foreach (Image _off in new Image[] { _tile.doubleImage, _tile.Star1, _tile.Star2, _tile.Diamond, _tile.selectImg })
+            {
+                _off.gameObject.SetActive(false);
+            }
+            _tile.spritehead = _head;
+            _tile.cubeselected = _selected;
+            _tile.cubeNotSelected = _notSelected;
+            _tile.normalSize = 30;
+            _tile.selectedSize = 40;
+            // Double-score levels and levels that give a prop, as the map was laid out.
+            _tile.isdouble = i % 5 == 0;
+            _tile.isreward = i % 3 == 0 && i <= 21;
+            _tile.gameObject.AddComponent<Button>().onClick.AddListener(_tile.ButtonClicked);
+            _panel.levelItems.Add(_tile);
+        }
+        foreach (string _name in new string[] { "Go", "DoubleAd" })
+        {
+            UITween _tween = AddButton(_name, _panel.transform, null).gameObject.AddComponent<UITween>();
+            _tween.tweenName = _name;
+            _tween.startHidden = true;
+        }
+
+        EnhancedScroller _scroller = Add<EnhancedScroller>("ScenePicker", _panel.transform);
+        _scroller.scrollDirection = EnhancedScroller.ScrollDirectionEnum.Horizontal;
+        // Five cells in view: SceneSelectControl.JumpTo puts a scene two cells after the view start, the centre.
+        _scroller.viewportSize = 5 * 113f;
+        _scroller.loop = true;
+        _scroller.dataNumberMuti = 3;
+        _scroller.container = Node("Container", _scroller.transform).transform;
+        SceneSelectControl _picker = _scroller.gameObject.AddComponent<SceneSelectControl>();
+        _picker.scroller = _scroller;
+        _picker.levelAndScenePanel = _panel;
+        _picker.CellViewSize = 113f;
+        _picker.cellViewPrefab = EngineHost.AsAsset(BuildSceneCell);
+        _panel.sceneSelectControl = _picker;
+
+        // The diamond counter.
+        moneyShow _money = Add<moneyShow>("MoneyShow", _canvas);
+        _money.text = Add<Text>("Number", _money.transform);
+        _money.text.text = "0";
+
+        // The daily bonus buttons.
+        DailyBonusExample _bonus = Add<DailyBonusExample>("DailyBonus", _canvas);
+        AddButton("OpenDailyBonus", _bonus.transform, _bonus.OnOpen);
+        AddButton("OneDayLater", _bonus.transform, _bonus.OneDayLater);
+
+        // The intro: a cutscene seen through a black mask that fades in, then out to the menu.
+        ManageStartAnimation _intro = Add<ManageStartAnimation>("StartAnimation", _canvas);
+        _intro.startCutScene = Add<Cutscene>("StartCutscene", _intro.transform);
+        _intro.startCutScene.length = 20;
+        Add<AudioSource>("IntroMusic", _intro.startCutScene.transform);
+        _intro.group = Add<CanvasGroup>("BlackMask", _intro.transform);
+        _intro.group.gameObject.AddComponent<Image>().color = Color.black;
+        _intro.blackShow = 1;
+        _intro.blackShow_end = 1;
+        _intro.animtionTime = 1;
+        _intro.animtionFinishTime = 2;
+        _intro.animOverEvent.AddListener(() =>
+        {
+            _intro.gameObject.SetActive(false);
+            Debug.Log("Intro over. Menu: " + _panel.levelItems.Count + " levels, level "
+                + Main.Sington().GetUserData().nowlevel + " to play, scene " + Main.Sington().GetOneSceneData(Main.Sington().GetUserData().nowScene).sceneName
+                + ", diamonds " + _money.text.text);
+        });
+    }
+
+    static SceneSelectItemView BuildSceneCell()
+    {
+        SceneSelectItemView _cell = Add<SceneSelectItemView>("SceneCell", null);
+        _cell.cellIdentifier = "SceneCell";
+        _cell.view = Add<Image>("View", _cell.transform);
+        _cell.lockObj = Add<Image>("Lock", _cell.transform).gameObject;
+        _cell.nameBG = Add<Image>("NameBG", _cell.transform).gameObject;
+        _cell.nameText = Add<Text>("Name", _cell.transform);
+        return _cell;
+    }
+
+    static DailyBonusControl BuildDailyBonusCanvas()
+    {
+        DailyBonusControl _control = Add<DailyBonusControl>("DailyBonusCanvas", null);
+        DayBonusData _data = _control.gameObject.AddComponent<DayBonusData>();
+        _data.dailyBonusControl = _control;
+        _control.dayBonusData = _data;
+        Sprite _coin = MakeSprite(64, 64);
+        var _days = new List<DayBonusData.dayData>();
+        for (int i = 0; i < 7; i++)
+        {
+            CoinItem _day = Add<CoinItem>("Day" + (i + 1), _control.transform);
+            _day.icon = Add<Image>("Icon", _day.transform);
+            _day.icon2 = Add<Image>("Icon2", _day.transform);
+            _day.nomalReward = Add<Text>("Reward", _day.transform);
+            _day.ADReward = Add<Text>("ADReward", _day.transform);
+            _day.dayText = Add<Text>("Day", _day.transform);
+            _day.gotMark = Add<Image>("Got", _day.transform).gameObject;
+            _day.todayMark = Add<Image>("Today", _day.transform).gameObject;
+            _control.dayList.Add(_day);
+            _days.Add(new DayBonusData.dayData { moneyicon = _coin, money = 100 * (i + 1), aDMoney = 200 * (i + 1), dayname = "DAY" + (i + 1) });
+        }
+        _data.datDatas = _days.ToArray();
+        // The slots were filled with the editor's FreshData before the prefab was saved.
+        _data.FreshData();
+        _control.getButton = Add<Button>("Get", _control.transform).gameObject;
+        return _control;
     }
 }

@@ -2,6 +2,7 @@ using System;
 using UnityEngine;
 using DG.Tweening;
 using UnityEngine.UI;
+using eeGames.Widget;
 
 public class SaveMeExmple : MonoBehaviour
 {
@@ -16,6 +17,8 @@ public class SaveMeExmple : MonoBehaviour
 
     public void GameOverPopSaveMe(Action _callBack=null)
     {
+        WidgetManager.Instance.Push(WidgetName.SaveMePanel, true, false, false, false);
+        (WidgetManager.Instance.GetWidget(WidgetName.SaveMePanel) as SaveMePanelW).GetComponent<SaveMePanel>().SetWaitSaveMe(SaveMe, _callBack);
     }
 
     public void SaveMe()

@@ -9,6 +9,9 @@ public class UnlockAll : MonoBehaviour {
 	}
     static void UNlockAllData()
     {
+        foreach (var _level in Main.Sington().GetAllLevelsData()) _level.isunlcok = true;
+        foreach (var _scene in Main.Sington().GetAllScenesData()) _scene.isunlcok = true;
+        foreach (var _item in Main.Sington().GetAllDecorateItemsData()) _item.isunlcok = true;
     }
 	// Update is called once per frame
 	void Update () {

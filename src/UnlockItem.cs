@@ -313,7 +313,7 @@ public class UnlockItem : ZallalinComponent
             itemData.unlockType_Number)
         {
             Main.Sington().GetUserData().nowDiamond -=
-                                        itemData.unlockType_Number;
+                                        (int)itemData.unlockType_Number;
             messTarget.SendMessage(function);
             Close();
         }

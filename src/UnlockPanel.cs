@@ -14,9 +14,13 @@ public class UnlockPanel : MonoBehaviour
 
 
     /// <summary>
-    /// Empty: the unlock type has no effect on which child object is shown.
+    /// Shows only the child object of the given unlock type.
     /// </summary>
     public void ShowLockPanel(UnlockType _type)
     {
+        Unlock_Diamond.SetActive(_type == UnlockType.Diamond);
+        Unlock_Level.SetActive(_type == UnlockType.Level);
+        Unlock_WatchAd.SetActive(_type == UnlockType.WatchAd);
+        Unlock_DailyBonus.SetActive(_type == UnlockType.DailyBonus);
     }
 }

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+/// <summary>
+/// One block of the road: starts unpainted; a brush's colour makes it right.
+/// </summary>
+public class BlockMesh : MonoBehaviour
+{
+    public BlockMeshState nowState = BlockMeshState.normal;
+    public ColorInfo olorinfo = new ColorInfo();
+
+    public void ChangeColor(ColorInfo _colorInfo)
+    {
+        olorinfo.CopyColorInfo(_colorInfo);
+        nowState = BlockMeshState.right;
+    }
+}

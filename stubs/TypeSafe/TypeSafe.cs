@@ -1,0 +1,90 @@
+// Stand-in for TypeSafe (namespace TypeSafe): the types the generated catalogues SRResources,
+// SRLayers and SRInput are made of. A Resource<T> names an asset under Resources/ and loads it with
+// Resources.Load<T>(path); PrefabResource is a Resource<GameObject>; Layer is a named layer index;
+// InputAxis a named input axis. TypeSafeUtil filters a catalogue by asset type and unloads it.
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace TypeSafe
+{
+    public interface IResource
+    {
+        string Name { get; }
+        string Path { get; }
+        void Unload();
+    }
+
+    public class Resource<T> : IResource where T : Object
+    {
+        T loaded;
+
+        public Resource(string name, string path)
+        {
+            Name = name;
+            Path = path;
+        }
+
+        public string Name { get; private set; }
+        public string Path { get; private set; }
+
+        public T Load()
+        {
+            if (loaded == null) loaded = Resources.Load<T>(Path);
+            return loaded;
+        }
+
+        public void Unload()
+        {
+            if (loaded != null && !(loaded is GameObject)) Resources.UnloadAsset(loaded);
+            loaded = null;
+        }
+    }
+
+    public class PrefabResource : Resource<GameObject>
+    {
+        public PrefabResource(string name, string path) : base(name, path)
+        {
+        }
+    }
+
+    public static class TypeSafeUtil
+    {
+        /// <summary>The entries whose asset type is exactly T, in catalogue order.</summary>
+        public static List<Resource<T>> GetResourcesOfType<T>(IEnumerable<IResource> resources) where T : Object
+        {
+            var list = new List<Resource<T>>();
+            foreach (IResource r in resources)
+            {
+                if (r is Resource<T> typed) list.Add(typed);
+            }
+            return list;
+        }
+
+        public static void UnloadAll(IEnumerable<IResource> resources)
+        {
+            foreach (IResource r in resources) r.Unload();
+        }
+    }
+
+    public class Layer
+    {
+        public Layer(string name, int index)
+        {
+            Name = name;
+            Index = index;
+        }
+
+        public string Name { get; private set; }
+        public int Index { get; private set; }
+    }
+
+    public class InputAxis
+    {
+        public InputAxis(string name)
+        {
+            Name = name;
+        }
+
+        public string Name { get; private set; }
+    }
+}

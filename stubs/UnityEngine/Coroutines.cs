@@ -1,0 +1,162 @@
+// Stand-in for the Unity engine (UnityEngine): coroutines and what they wait on (YieldInstruction,
+// Coroutine, WaitForSeconds on scaled time, null for the next frame, a nested IEnumerator), and the
+// scheduler that resumes them and fires Invoke calls from the frame loop.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class YieldInstruction { }
+
+    public sealed class Coroutine : YieldInstruction
+    {
+        internal MonoBehaviour owner;
+        internal IEnumerator root;
+        internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
+        internal bool done;
+        internal object wait;
+        internal int frame;
+        internal double until;
+
+        internal Coroutine() { }
+    }
+
+    public sealed class WaitForSeconds : YieldInstruction
+    {
+        internal readonly float seconds;
+        public WaitForSeconds(float seconds) { this.seconds = seconds; }
+    }
+
+    public class AsyncOperation : YieldInstruction
+    {
+        public bool isDone { get { return true; } }
+    }
+
+    internal static class Scheduler
+    {
+        sealed class Invocation
+        {
+            internal MonoBehaviour owner;
+            internal string name;
+            internal double at;
+            internal int frame;
+            internal bool cancelled;
+        }
+
+        static readonly List<Coroutine> running = new List<Coroutine>();
+        static readonly List<Invocation> invokes = new List<Invocation>();
+
+        internal static void Clear()
+        {
+            running.Clear();
+            invokes.Clear();
+        }
+
+        internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine)
+        {
+            Coroutine co = new Coroutine { owner = owner, root = routine };
+            co.stack.Push(routine);
+            running.Add(co);
+            Advance(co);
+            return co;
+        }
+
+        // Runs the routine to its next wait; a yielded IEnumerator runs nested in place.
+        static void Advance(Coroutine co)
+        {
+            while (!co.done)
+            {
+                IEnumerator top = co.stack.Peek();
+                bool more;
+                try { more = top.MoveNext(); }
+                catch (Exception e)
+                {
+                    EngineHost.Report(e);
+                    co.done = true;
+                    return;
+                }
+                if (co.done) return;
+                if (!more)
+                {
+                    co.stack.Pop();
+                    if (co.stack.Count > 0) continue;
+                    co.done = true;
+                    // Whoever waits on this coroutine resumes at once.
+                    foreach (Coroutine waiter in running.ToArray())
+                        if (!waiter.done && waiter.wait == co) Advance(waiter);
+                    return;
+                }
+                object y = top.Current;
+                if (y is IEnumerator nested)
+                {
+                    co.stack.Push(nested);
+                    continue;
+                }
+                co.wait = y;
+                co.frame = Time.frameCount;
+                co.until = y is WaitForSeconds w ? EngineHost.clock + w.seconds : 0;
+                return;
+            }
+        }
+
+        internal static void Tick()
+        {
+            int n = running.Count;
+            for (int i = 0; i < n; i++)
+            {
+                Coroutine co = running[i];
+                if (co.done) continue;
+                if (co.owner.destroyed)
+                {
+                    co.done = true;
+                    continue;
+                }
+                bool ready = co.wait is Coroutine child ? child.done
+                    : Time.frameCount > co.frame && EngineHost.clock >= co.until - 1e-6;
+                if (ready) Advance(co);
+            }
+            running.RemoveAll(c => c.done);
+        }
+
+        internal static void Stop(MonoBehaviour owner, Predicate<Coroutine> which)
+        {
+            foreach (Coroutine co in running)
+                if (ReferenceEquals(co.owner, owner) && which(co)) co.done = true;
+        }
+
+        internal static void StopAll(MonoBehaviour owner, bool andInvokes)
+        {
+            Stop(owner, c => true);
+            if (andInvokes)
+                foreach (Invocation v in invokes)
+                    if (ReferenceEquals(v.owner, owner)) v.cancelled = true;
+        }
+
+        internal static void AddInvoke(MonoBehaviour owner, string name, float time)
+        {
+            if (EngineHost.FindMethod(owner.GetType(), name) == null)
+            {
+                Debug.LogError("Trying to Invoke method: " + owner.GetType().Name + "." + name + " couldn't be called.");
+                return;
+            }
+            invokes.Add(new Invocation { owner = owner, name = name, at = EngineHost.clock + time, frame = Time.frameCount });
+        }
+
+        internal static void TickInvokes()
+        {
+            foreach (Invocation v in invokes.ToArray())
+            {
+                if (v.cancelled || v.owner.destroyed)
+                {
+                    v.cancelled = true;
+                    continue;
+                }
+                if (Time.frameCount <= v.frame || EngineHost.clock < v.at - 1e-6) continue;
+                v.cancelled = true;
+                EngineHost.CallMethod(v.owner, v.name);
+            }
+            invokes.RemoveAll(v => v.cancelled);
+        }
+    }
+}

@@ -1,0 +1,163 @@
+// Stand-in for the Unity engine (UnityEngine): the Quaternion rotation type, with Unity's Euler order
+// (Z, then X, then Y) and Euler angles read back in 0..360.
+using System;
+using System.Globalization;
+
+namespace UnityEngine
+{
+    public struct Quaternion : IEquatable<Quaternion>
+    {
+        public float x;
+        public float y;
+        public float z;
+        public float w;
+
+        public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
+
+        public static Quaternion identity { get { return new Quaternion(0, 0, 0, 1); } }
+
+        public static Quaternion AngleAxis(float angle, Vector3 axis)
+        {
+            axis = axis.normalized;
+            if (axis.sqrMagnitude < 1e-10f) return identity;
+            double h = angle * Mathf.Deg2Rad * 0.5;
+            float s = (float)Math.Sin(h);
+            return new Quaternion(axis.x * s, axis.y * s, axis.z * s, (float)Math.Cos(h));
+        }
+
+        public static Quaternion Euler(float x, float y, float z)
+        {
+            return AngleAxis(y, Vector3.up) * AngleAxis(x, Vector3.right) * AngleAxis(z, Vector3.forward);
+        }
+
+        public static Quaternion Euler(Vector3 e) { return Euler(e.x, e.y, e.z); }
+
+        public Vector3 eulerAngles
+        {
+            get
+            {
+                // Rotation matrix entries of R = Ry * Rx * Rz.
+                float r12 = 2 * (y * z - w * x);
+                float ex, ey, ez;
+                if (Math.Abs(r12) < 0.99999f)
+                {
+                    ex = (float)Math.Asin(-r12);
+                    ey = (float)Math.Atan2(2 * (x * z + w * y), 1 - 2 * (x * x + y * y));
+                    ez = (float)Math.Atan2(2 * (x * y + w * z), 1 - 2 * (x * x + z * z));
+                }
+                else
+                {
+                    ex = r12 < 0 ? (float)Math.PI / 2 : -(float)Math.PI / 2;
+                    ey = (float)Math.Atan2(-2 * (x * z - w * y), 1 - 2 * (y * y + z * z));
+                    ez = 0;
+                }
+                return new Vector3(Wrap(ex * Mathf.Rad2Deg), Wrap(ey * Mathf.Rad2Deg), Wrap(ez * Mathf.Rad2Deg));
+            }
+        }
+
+        static float Wrap(float a)
+        {
+            a %= 360f;
+            if (a < 0) a += 360f;
+            return a >= 359.9999f ? 0 : a;
+        }
+
+        public static Quaternion Inverse(Quaternion q)
+        {
+            float n = Dot(q, q);
+            return n < 1e-20f ? identity : new Quaternion(-q.x / n, -q.y / n, -q.z / n, q.w / n);
+        }
+
+        static float Dot(Quaternion a, Quaternion b) { return a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w; }
+
+        static Quaternion Normalize(Quaternion q)
+        {
+            float m = (float)Math.Sqrt(Dot(q, q));
+            return m < 1e-10f ? identity : new Quaternion(q.x / m, q.y / m, q.z / m, q.w / m);
+        }
+
+        public static Quaternion LookRotation(Vector3 forward) { return LookRotation(forward, Vector3.up); }
+
+        public static Quaternion LookRotation(Vector3 forward, Vector3 up)
+        {
+            Vector3 f = forward.normalized;
+            if (f.sqrMagnitude < 1e-10f) return identity;
+            Vector3 r = Vector3.Cross(up, f);
+            if (r.sqrMagnitude < 1e-10f) r = Vector3.Cross(Math.Abs(f.y) < 0.9f ? Vector3.up : Vector3.forward, f);
+            r = r.normalized;
+            Vector3 u = Vector3.Cross(f, r);
+            return FromBasis(r, u, f);
+        }
+
+        // Quaternion of the rotation matrix whose columns are the given axes.
+        static Quaternion FromBasis(Vector3 c0, Vector3 c1, Vector3 c2)
+        {
+            float m00 = c0.x, m10 = c0.y, m20 = c0.z, m01 = c1.x, m11 = c1.y, m21 = c1.z, m02 = c2.x, m12 = c2.y, m22 = c2.z;
+            float tr = m00 + m11 + m22;
+            Quaternion q;
+            if (tr > 0)
+            {
+                float s = (float)Math.Sqrt(tr + 1) * 2;
+                q = new Quaternion((m21 - m12) / s, (m02 - m20) / s, (m10 - m01) / s, s / 4);
+            }
+            else if (m00 > m11 && m00 > m22)
+            {
+                float s = (float)Math.Sqrt(1 + m00 - m11 - m22) * 2;
+                q = new Quaternion(s / 4, (m01 + m10) / s, (m02 + m20) / s, (m21 - m12) / s);
+            }
+            else if (m11 > m22)
+            {
+                float s = (float)Math.Sqrt(1 + m11 - m00 - m22) * 2;
+                q = new Quaternion((m01 + m10) / s, s / 4, (m12 + m21) / s, (m02 - m20) / s);
+            }
+            else
+            {
+                float s = (float)Math.Sqrt(1 + m22 - m00 - m11) * 2;
+                q = new Quaternion((m02 + m20) / s, (m12 + m21) / s, s / 4, (m10 - m01) / s);
+            }
+            return Normalize(q);
+        }
+
+        public static Quaternion FromToRotation(Vector3 from, Vector3 to)
+        {
+            Vector3 a = from.normalized, b = to.normalized;
+            float d = Vector3.Dot(a, b);
+            if (d < -0.999999f)
+            {
+                Vector3 axis = Vector3.Cross(Vector3.right, a);
+                if (axis.sqrMagnitude < 1e-6f) axis = Vector3.Cross(Vector3.up, a);
+                return AngleAxis(180, axis);
+            }
+            Vector3 c = Vector3.Cross(a, b);
+            return Normalize(new Quaternion(c.x, c.y, c.z, 1 + d));
+        }
+
+        public static Quaternion operator *(Quaternion a, Quaternion b)
+        {
+            return new Quaternion(
+                a.w * b.x + a.x * b.w + a.y * b.z - a.z * b.y,
+                a.w * b.y - a.x * b.z + a.y * b.w + a.z * b.x,
+                a.w * b.z + a.x * b.y - a.y * b.x + a.z * b.w,
+                a.w * b.w - a.x * b.x - a.y * b.y - a.z * b.z);
+        }
+
+        public static Vector3 operator *(Quaternion q, Vector3 v)
+        {
+            // v + 2w(u x v) + 2u x (u x v), u = (x, y, z)
+            Vector3 u = new Vector3(q.x, q.y, q.z);
+            Vector3 t = Vector3.Cross(u, v) * 2;
+            return v + t * q.w + Vector3.Cross(u, t);
+        }
+
+        public static bool operator ==(Quaternion a, Quaternion b) { return Dot(a, b) > 0.999999f; }
+        public static bool operator !=(Quaternion a, Quaternion b) { return !(a == b); }
+
+        public bool Equals(Quaternion o) { return x == o.x && y == o.y && z == o.z && w == o.w; }
+        public override bool Equals(object o) { return o is Quaternion q && Equals(q); }
+        public override int GetHashCode() { return HashCode.Combine(x, y, z, w); }
+        public override string ToString()
+        {
+            return string.Format(CultureInfo.InvariantCulture, "({0:F5}, {1:F5}, {2:F5}, {3:F5})", x, y, z, w);
+        }
+    }
+}

@@ -1,0 +1,55 @@
+// Stand-in for the Unity engine (UnityEngine): Resources. Assets the host registered under a path load
+// as themselves; text files under <output>/Resources/ load as TextAsset; anything else is null.
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace UnityEngine
+{
+    public static class Resources
+    {
+        static readonly string[] textKinds = { ".txt", ".json", ".bytes", ".xml", ".csv", ".yaml", ".html", ".htm" };
+        static readonly Dictionary<string, TextAsset> texts = new Dictionary<string, TextAsset>();
+
+        internal static void Clear() { texts.Clear(); }
+
+        public static Object Load(string path) { return Load(path, typeof(Object)); }
+
+        public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
+
+        public static Object Load(string path, Type systemTypeInstance)
+        {
+            path = (path ?? "").Replace('\\', '/');
+            if (EngineHost.assets.TryGetValue(path, out Object a) && a)
+            {
+                if (systemTypeInstance.IsInstanceOfType(a)) return a;
+                // A component type asked of a registered prefab gives that component of it.
+                if (a is GameObject go && typeof(Component).IsAssignableFrom(systemTypeInstance)) return go.GetComponent(systemTypeInstance);
+                return null;
+            }
+            return systemTypeInstance.IsAssignableFrom(typeof(TextAsset)) ? LoadText(path) : null;
+        }
+
+        static TextAsset LoadText(string path)
+        {
+            if (texts.TryGetValue(path, out TextAsset cached)) return cached;
+            string file = Path.Combine(AppContext.BaseDirectory, "Resources", path);
+            string dir = Path.GetDirectoryName(file);
+            if (!Directory.Exists(dir)) return null;
+            foreach (string f in Directory.GetFiles(dir, Path.GetFileName(file) + ".*"))
+            {
+                if (Path.GetFileNameWithoutExtension(f) != Path.GetFileName(file) || Array.IndexOf(textKinds, Path.GetExtension(f).ToLowerInvariant()) < 0) continue;
+                int depth = EngineHost.assetDepth;
+                EngineHost.assetDepth = 1;
+                TextAsset t = new TextAsset(File.ReadAllText(f)) { name = Path.GetFileName(file) };
+                EngineHost.assetDepth = depth;
+                return texts[path] = t;
+            }
+            return null;
+        }
+
+        public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation(); }
+
+        public static void UnloadAsset(Object assetToUnload) { }
+    }
+}

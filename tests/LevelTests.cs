@@ -1,0 +1,373 @@
+using System;
+using System.Linq;
+using DarkTonic.MasterAudio;
+using eeGames.Widget;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+// Scene "InGame_Main" as example/ builds it: jobs 1-8 of jobs.md, then the rules GameRule rests on.
+public class LevelTests : GameTest
+{
+    static GameRule Load(int _level = 1)
+    {
+        Main.Sington().GetUserData().nowlevel = _level;
+        SceneManager.LoadScene("InGame_Main");
+        EngineHost.Step();
+        return GameRule.singe;
+    }
+
+    // Past the painter's 2 s intro: the countdown runs.
+    static GameRule Play(int _level = 1)
+    {
+        GameRule rule = Load(_level);
+        EngineHost.Run(2.1f);
+        Assert.Equal(GameState.InGame, rule.gameState);
+        return rule;
+    }
+
+    static void RunUntil(Func<bool> _done, float _seconds)
+    {
+        for (float t = 0; t < _seconds && !_done(); t += 0.02f)
+        {
+            EngineHost.Step();
+        }
+        Assert.True(_done());
+    }
+
+    static int Perfects()
+    {
+        return MasterAudio.SoundsPlayed.Count(s => s.StartsWith("Perfect"));
+    }
+
+    static Collider Block(int _index)
+    {
+        return GameObject.Find("Block_" + _index).GetComponent<Collider>();
+    }
+
+    // Job 1
+    [Fact]
+    public void StartLevel_SetsTheStageAndStartsPlayAfterThePaintersIntro()
+    {
+        GameRule rule = Load();
+        Assert.True(rule.gameUI.blackMask.gameObject.activeSelf);
+        Assert.Same(rule.sceneManage.scenes[0], rule.sceneManage.nowScene);
+        Assert.False(rule.sceneManage.scenes[1].gameObject.activeSelf);
+        Assert.Equal(46 - 17, rule.gameTime, 3);
+        Assert.Equal(1, rule.painter.GetComponentInChildren<ColorBrush>().nowColorInfo.ID);
+        Assert.Equal(1, rule.player.GetComponentInChildren<ColorBrush>().nowColorInfo.ID);
+        Assert.True(rule.painter.GetComponent<CharactorInput>().autoRun);
+        Assert.Equal(GameState.StartAnim, rule.gameState);
+        Assert.Null(MasterAudio.CurrentPlaylistName);
+
+        EngineHost.Run(0.1f);
+        Assert.Equal("Scene_1", MasterAudio.CurrentPlaylistName);
+        EngineHost.Run(2f);
+        Assert.Equal(GameState.InGame, rule.gameState);
+        EngineHost.Run(1f);
+        Assert.False(rule.gameUI.blackMask.gameObject.activeSelf);
+        Assert.True(rule.gameTime < 29);
+        NotificationCenter.DefaultCenter.PostNotification(null, "PainterStartOverAnim");
+        Assert.False(rule.painter.throwProbs);
+        Assert.False(rule.painter.useJump);
+        Assert.Equal(0, EngineHost.ErrorCount);
+    }
+
+    // Job 1, InitStarUI: level 1 (g 0.3/0.6/0.9) and level 4 (g 1/2/3, total raised by g3st + 0.1),
+    // on the 400 wide bar; totals 10 * (time / 3) throws * 3 cubes.
+    [Theory]
+    [InlineData(1, 450f, 120f, 240f, 360f)]
+    [InlineData(4, 480f * 3.1f, 400f / 3.1f, 800f / 3.1f, 1200f / 3.1f)]
+    public void StarThresholds_ArePlacedOnTheBar(int _level, float _total, float _x1, float _x2, float _x3)
+    {
+        StarDetect bar = Load(_level).gameUI.starDetect;
+        Assert.Equal(_total, bar.totalTime, 1);
+        Assert.Equal(_x1, bar.StarsRoot[0].rectTransform.anchoredPosition.x, 1);
+        Assert.Equal(_x2, bar.StarsRoot[1].rectTransform.anchoredPosition.x, 1);
+        Assert.Equal(_x3, bar.StarsRoot[2].rectTransform.anchoredPosition.x, 1);
+    }
+
+    // Job 2: the painter throws three cubes every 3 s onto the road; the player runs into them.
+    [Fact]
+    public void Score_CaughtCubesScoreAndFillTheBar()
+    {
+        GameRule rule = Play();
+        RunUntil(() => rule.nowScore > 0, 6);
+        Assert.Equal(10, rule.nowScore);
+        RunUntil(() => rule.nowScore >= 30, 1);
+        Assert.Equal(30, rule.nowScore);
+        Assert.Equal(1, Perfects());
+        Assert.Equal("30", rule.gameUI.starDetect.scoreText.text);
+        Assert.Equal(30f / 450f, rule.gameUI.starDetect.fillImage.fillAmount, 3);
+        Assert.Equal(Vector3.zero, rule.gameUI.starDetect.Stars[0].transform.localScale);
+
+        rule.AddScore(200);
+        EngineHost.Run(1f);
+        Assert.Equal(230f / 450f, rule.gameUI.starDetect.fillImage.fillAmount, 3);
+        Assert.Equal(Vector3.one, rule.gameUI.starDetect.Stars[0].transform.localScale);
+        Assert.Equal(Vector3.zero, rule.gameUI.starDetect.Stars[1].transform.localScale);
+    }
+
+    [Fact]
+    public void PerfectSound_OnTheThirdHitWithinASecond_NotAfterAGap()
+    {
+        GameRule rule = Play();
+        rule.AddScore(10);
+        rule.AddScore(10);
+        EngineHost.Run(1.1f);
+        rule.AddScore(10);
+        Assert.Equal(0, Perfects());
+        rule.AddScore(10);
+        rule.AddScore(10);
+        Assert.Equal(1, Perfects());
+    }
+
+    // Level 5 doubles every score and pops the "x2" marks.
+    [Theory]
+    [InlineData(1, 10f, false)]
+    [InlineData(5, 20f, true)]
+    public void Score_IsMultipliedByTheLevelsScoreMulti(int _level, float _score, bool _multi)
+    {
+        GameRule rule = Load(_level);
+        StarDetect bar = rule.gameUI.starDetect;
+        rule.AddScore(10);
+        Assert.Equal(_score, rule.nowScore);
+        Assert.Equal(_multi, bar.multi.gameObject.activeSelf);
+        Assert.Equal(_multi, bar.scoreMultiAnim.transform.localScale != Vector3.one);
+    }
+
+    // Job 3
+    [Fact]
+    public void RunTheRoad_PainterPaintsAheadAndThePlayerHealsOnPaint()
+    {
+        GameRule rule = Load();
+        ColorBrush brush = rule.painter.GetComponentInChildren<ColorBrush>();
+        EngineHost.Run(1f);
+        Assert.True(rule.player.nowBlood < 100);
+        float painterZ = rule.painter.transform.position.z;
+        BlockMesh behind = Block((int)(painterZ / InGameMainScene.BlockLength) - 2).GetComponent<BlockMesh>();
+        BlockMesh ahead = Block((int)(painterZ / InGameMainScene.BlockLength) + 2).GetComponent<BlockMesh>();
+        Assert.Equal(BlockMeshState.right, behind.nowState);
+        Assert.Equal(1, behind.olorinfo.ID);
+        Assert.Equal(BlockMeshState.normal, ahead.nowState);
+        Assert.Equal(Color.yellow, brush.brush.startColor);
+
+        EngineHost.Run(3f);
+        Assert.Equal(100, rule.player.nowBlood);
+
+        // The painter's jump (at 5 s) stops the paint; the player's jump plays its sound and leaves
+        // the shadow on the ground.
+        RunUntil(() => !rule.painter.GetComponent<CharactorControl>().isGrounded, 2);
+        Assert.False(brush.brush.enableEmission);
+        EngineHost.PressKey(KeyCode.Space);
+        EngineHost.Step();
+        EngineHost.ReleaseKey(KeyCode.Space);
+        EngineHost.Run(0.1f);
+        Assert.Equal("Jump", MasterAudio.LastSoundPlayed);
+        Assert.True(rule.player.transform.position.y > InGameMainScene.Ground);
+        Assert.Equal(0.88f, rule.player.GetComponentInChildren<PlayerShadow>().transform.position.y, 3);
+    }
+
+    // Level 31 drains 5 a wrong block; the clothes are retextured only when the colour ID changes.
+    [Fact]
+    public void PlayerBlood_FollowsTheBlockAndRetexturesOnANewColourOnly()
+    {
+        GameRule rule = Load(31);
+        PlayerControl player = rule.player;
+        ColorInfo[] colors = rule.colorControl.colorInfos;
+        player.nowBlood = 50;
+        player.SendMessage("OnTriggerEnterRoad", Block(200));
+        Assert.Equal(45, player.nowBlood);
+
+        Block(200).GetComponent<BlockMesh>().ChangeColor(colors[0]);
+        Block(201).GetComponent<BlockMesh>().ChangeColor(colors[0]);
+        Block(202).GetComponent<BlockMesh>().ChangeColor(colors[1]);
+        player.SendMessage("OnTriggerEnterRoad", Block(200));
+        Assert.Equal(50, player.nowBlood);
+        Assert.Same(colors[0].playerBodyTexture, player.clothesMaterial.GetTexture(PlayerControl.material_Texture));
+        Assert.Same(colors[0].playerHatTexture, player.hatMaterial.GetTexture(PlayerControl.material_Texture));
+
+        player.clothesMaterial.SetTexture(PlayerControl.material_Texture, null);
+        player.SendMessage("OnTriggerEnterRoad", Block(201));
+        Assert.Equal(55, player.nowBlood);
+        Assert.Null(player.clothesMaterial.GetTexture(PlayerControl.material_Texture));
+        player.SendMessage("OnTriggerEnterRoad", Block(202));
+        Assert.Same(colors[1].playerBodyTexture, player.clothesMaterial.GetTexture(PlayerControl.material_Texture));
+
+        player.isHeroMode = true;
+        player.SendMessage("OnTriggerEnterRoad", Block(203));
+        Assert.Equal(60, player.nowBlood);
+    }
+
+    // Job 4: no video → fail screen; a video watched → revived; refused → fail screen.
+    [Theory]
+    [InlineData(false, false)]
+    [InlineData(true, true)]
+    [InlineData(true, false)]
+    public void Lose_DeathOffersSaveMeOnlyWithAReadyVideo(bool _video, bool _watch)
+    {
+        GameRule rule = Play();
+        ZallalinSDK.videoReady = _video;
+        rule.player.nowBlood = 30;
+        EngineHost.Step();
+        Assert.True(rule.gameUI.hurtEffect.show);
+        rule.player.nowBlood = -10;  // a painted block may still heal 5 this frame
+        EngineHost.Step();
+        Assert.False(rule.gameUI.hurtEffect.show);
+        Assert.Equal("Camera_PlayerDie", rule.smoothFollow.nowFollowData.name);
+        Assert.False(rule.player.GetComponent<CharactorInput>().autoRun);
+        EngineHost.Run(1.6f);
+        Assert.False(rule.player.gameObject.activeSelf);
+        Assert.NotNull(GameObject.Find("DieParticle(Clone)"));
+        EngineHost.Run(1.5f);
+
+        Widget widget = WidgetManager.Instance.GetWidget(WidgetName.SaveMePanel);
+        Assert.Equal(_video, widget != null && widget.gameObject.activeSelf);
+        if (_video)
+        {
+            Assert.False(rule.gameUI.failPanel.activeSelf);
+            EngineHost.Step();
+            SaveMePanel panel = widget.GetComponent<SaveMePanel>();
+            (_watch ? panel.watchButton : panel.giveUpButton).onClick.Invoke();
+            Assert.False(widget.gameObject.activeSelf);
+            EngineHost.Step();
+        }
+        Assert.Equal(!_watch, rule.gameUI.failPanel.activeSelf);
+        Assert.Equal(!_watch, rule.gameOverObj.activeSelf);
+        if (_watch)
+        {
+            Assert.True(rule.player.gameObject.activeSelf);
+            Assert.Equal(100, rule.player.nowBlood);
+            Assert.True(rule.player.GetComponent<CharactorInput>().autoRun);
+            Assert.True(rule.painter.GetComponent<CharactorInput>().autoRun);
+            Assert.Equal("Camera_Normal", rule.smoothFollow.nowFollowData.name);
+            Assert.Equal(1, Time.timeScale);
+        }
+        else
+        {
+            Assert.Equal(GameState.Over, rule.gameState);
+            Assert.Equal(0, Time.timeScale);
+            Assert.Equal("3", ZallalinSDK.Instance().lastInterstitialPlace);
+            Assert.True(rule.zallalinAdMobBanner == null);
+        }
+    }
+
+    // Job 5, on level 3 (its prop is body_3) with a three-star score.
+    [Fact]
+    public void Win_DoorThenLevelCompleteScreenWithRewards()
+    {
+        Main.Sington().GetNowLevelData(3).isunlcok = true;
+        GameRule rule = Play(3);
+        int diamonds = Main.Sington().GetUserData().nowDiamond;
+        rule.AddScore(500);
+        rule.gameTime = 0.01f;
+        EngineHost.Step();
+        DoorCenter door = UnityEngine.Object.FindObjectOfType<DoorCenter>();
+        Assert.True(door.transform.position.z > rule.player.transform.position.z);
+        Assert.False(rule.painter.throwProbs);
+
+        RunUntil(() => rule.gameState == GameState.Win, 5);
+        RunUntil(() => rule.gameUI.winPanel.activeSelf, 6);
+        Assert.Equal(0, Time.timeScale);
+        Assert.Equal(4, Main.Sington().GetUserData().nowlevel);
+        Assert.True(Main.Sington().GetNowLevelData(4).isunlcok);
+        Assert.Equal(3, Main.Sington().GetNowLevelData(3).nowStars);
+        Assert.Equal(diamonds + 1, Main.Sington().GetUserData().nowDiamond);
+        Assert.True(Main.Sington().GetDecorateItemData("body_3").isunlcok);
+
+        GameObject buttons = rule.gameUI.nextLevelButton.transform.parent.gameObject;
+        RunUntil(() => buttons.activeSelf, 10);
+        Assert.Equal("1", rule.gameUI.cubeNumberText.text);
+        Assert.Equal("500", rule.gameUI.totalScoreText.text);
+        Assert.True(rule.gameUI.missonCompleteStarToCupAnim.cupRoot.gameObject.activeSelf);
+        Assert.True(rule.gameUI.propRewardAnim.flare.gameObject.activeSelf);
+        Assert.True(Main.Sington().GetDecorateItemData("body_3").haveGet);
+        EngineHost.Run(1f);
+        Assert.NotNull(rule.gameUI.nextLevelButton.transform.Find("ButtonClick_4"));
+
+        // A second notice does nothing; a second three-star result gives no second diamond.
+        NotificationCenter.DefaultCenter.PostNotification(null, "MissionComplete");
+        Assert.Equal(4, Main.Sington().GetUserData().nowlevel);
+        rule.ShowLevelCompleteUI();
+        Assert.Equal(diamonds + 1, Main.Sington().GetUserData().nowDiamond);
+        Assert.Equal(0, EngineHost.ErrorCount);
+    }
+
+    [Theory]
+    [InlineData(39, 40, 40)]
+    [InlineData(40, 1, 39)]
+    public void SetLevel_AdvancesOrPicksARandomLevelPast40(int _from, int _min, int _max)
+    {
+        GameRule rule = Load();
+        for (int i = 0; i < 20; i++)
+        {
+            Main.Sington().GetUserData().nowlevel = _from;
+            rule.SetLevel();
+            Assert.InRange(Main.Sington().GetUserData().nowlevel, _min, _max);
+        }
+        Assert.True(Main.Sington().GetNowLevelData(_min).isunlcok);
+    }
+
+    // Job 6, through the top bar's pause button and the panel's resume button.
+    [Fact]
+    public void PauseAndResume()
+    {
+        GameRule rule = Play();
+        rule.gameTopUI.GetComponentInChildren<Button>().onClick.Invoke();
+        Assert.Equal(0, Time.timeScale);
+        Assert.True(rule.gameUI.pausePanel.activeSelf);
+        float left = rule.gameTime;
+        EngineHost.Run(1f);
+        Assert.Equal(left, rule.gameTime);
+
+        rule.gameUI.pausePanel.GetComponentInChildren<Button>().onClick.Invoke();
+        Assert.Equal(1, Time.timeScale);
+        Assert.False(rule.gameUI.pausePanel.activeSelf);
+        EngineHost.Run(0.9f);
+        Assert.False(rule.zallalinAdMobBanner.isShowing);
+        EngineHost.Run(0.2f);
+        Assert.True(rule.zallalinAdMobBanner.isShowing);
+    }
+
+    // Job 7: each way out goes through "Loading", which starts the next scene at normal speed.
+    [Theory]
+    [InlineData("OnNextLevel", "Garage")]
+    [InlineData("OnGarage", "Garage")]
+    [InlineData("OnMenu", "Cover")]
+    [InlineData("OnReset", "InGame_Main")]
+    public void Leave_GoesThroughLoading(string _way, string _scene)
+    {
+        GameRule rule = Play();
+        rule.ShowPause();
+        typeof(GameRule).GetMethod(_way).Invoke(rule, null);
+        Assert.Equal("Loading", SceneManager.GetActiveScene().name);
+        Assert.Equal(1, Time.timeScale);
+        EngineHost.Run(0.6f);
+        Assert.Equal(_scene, SceneManager.GetActiveScene().name);
+    }
+
+    // OnReset replays the level played, though a win has moved nowlevel on.
+    [Fact]
+    public void OnReset_ReplaysTheLevelPlayed()
+    {
+        GameRule rule = Play(2);
+        rule.SetLevel();
+        rule.OnReset();
+        EngineHost.Run(0.6f);
+        Assert.NotSame(rule, GameRule.singe);
+        Assert.Equal(2, Main.Sington().GetUserData().nowlevel);
+        Assert.Same(Main.Sington().GetNowLevelData(2), GameRule.singe.levelData);
+    }
+
+    // Job 8
+    [Fact]
+    public void TestPanel_ShowsTimeLevelAndJumpWaitTime()
+    {
+        Play(11);
+        Text info = UnityEngine.Object.FindObjectOfType<TestPanel>().gameInfo;
+        Assert.Contains("Time:00:39", info.text);
+        Assert.Contains("NowLevel:11", info.text);
+        Assert.Contains("JumpWaitTime:2.5", info.text);
+    }
+}

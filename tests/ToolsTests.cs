@@ -1,0 +1,231 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using BRAVONIA.UI;
+using FluffyUnderware.Curvy;
+using TypeSafe;
+using UnityEngine;
+using Xunit;
+
+// Jobs 26 and 27 (editor tools run from their context-menu methods, typed catalogues) and the
+// Bezier maths of job 21.
+public class ToolsTests : GameTest
+{
+    [Fact]
+    public void Bezier_quadratic_and_cubic_points_and_derivatives()
+    {
+        Vector3 p0 = Vector3.zero, p1 = new Vector3(0, 4, 0), p2 = new Vector3(4, 4, 0), p3 = new Vector3(4, 0, 0);
+        Make.Near(new Vector3(1, 3, 0), Bezier.GetPoint(p0, p1, p2, 0.5f));
+        Make.Near(p2, Bezier.GetPoint(p0, p1, p2, 2f));
+        Make.Near(new Vector3(4, 4, 0), Bezier.GetFirstDerivative(p0, p1, p2, 0.5f));
+        Make.Near(new Vector3(16, -8, 0), Bezier.GetFirstDerivative(p0, p1, p2, 2f));
+        Make.Near(new Vector3(2, 3, 0), Bezier.GetPoint(p0, p1, p2, p3, 0.5f));
+        Make.Near(p0, Bezier.GetPoint(p0, p1, p2, p3, -1f));
+        Make.Near(new Vector3(0, 12, 0), Bezier.GetFirstDerivative(p0, p1, p2, p3, 0f));
+        Make.Near(new Vector3(6, 0, 0), Bezier.GetFirstDerivative(p0, p1, p2, p3, 0.5f));
+        Make.Near(new Vector3(0, -12, 0), Bezier.GetFirstDerivative(p0, p1, p2, p3, 2f));
+    }
+
+    [Fact]
+    public void BezierSpline_answers_in_world_space_across_its_curves()
+    {
+        BezierSpline spline = Make.Add<BezierSpline>("Path");
+        spline.transform.position = new Vector3(10, 0, 0);
+        spline.transform.rotation = Quaternion.Euler(0, 90, 0);
+        spline.points = new[] { Vector3.zero, new Vector3(1, 0, 0), new Vector3(2, 0, 0), new Vector3(3, 0, 0),
+            new Vector3(3, 1, 0), new Vector3(3, 2, 0), new Vector3(3, 3, 0) };
+        Make.Near(new Vector3(10, 0, -1.5f), spline.GetPoint(0.25f));
+        Make.Near(new Vector3(0, 0, -1), spline.GetDirection(0.25f));
+        Make.Near(new Vector3(10, 0, -3), spline.GetPoint(0.5f));
+        Make.Near(new Vector3(10, 1.5f, -3), spline.GetPoint(0.75f));
+        Make.Near(Vector3.up, spline.GetDirection(0.75f));
+        Make.Near(new Vector3(10, 3, -3), spline.GetPoint(1.5f));
+        spline.SetControlPoint(0, new Vector3(0, 0, -3));
+        Make.Near(new Vector3(7, 0, 0), spline.GetPoint(0f));
+    }
+
+    [Theory]
+    [InlineData(7.6f, 2f, 8f)]
+    [InlineData(-7.6f, 2f, -8f)]
+    [InlineData(6.9f, 2f, 6f)]
+    [InlineData(-6.9f, 2f, -6f)]
+    [InlineData(3.3f, 0f, 3.3f)]
+    public void snapFloat_rounds_to_the_nearest_multiple_of_the_unit(float _value, float _unit, float _expected)
+    {
+        Assert.Equal(_expected, SnapTransformValue.snapFloat(_value, _unit), 4);
+    }
+
+    [Fact]
+    public void SnapValue_snaps_position_rotation_and_scale_by_their_units()
+    {
+        SnapTransformValue snap = Make.Add<SnapTransformValue>("Snap");
+        snap.transform.localPosition = new Vector3(7.6f, -7.6f, 1);
+        snap.transform.localRotation = Quaternion.Euler(0, -100, 0);
+        snap.transform.localScale = new Vector3(1.3f, 1, 1);
+        snap.localPositionSnapUnit = new Vector3(2, 2, 0);
+        snap.localRotationSnapUnit = new Vector3(0, 90, 0);
+        snap.localScaleSnapUnit = new Vector3(0.5f, 0, 0);
+        snap.SnapValue();
+        Make.Near(new Vector3(8, -8, 1), snap.transform.localPosition);
+        Make.Near(new Vector3(-1, 0, 0), snap.transform.forward);
+        Make.Near(new Vector3(1.5f, 1, 1), snap.transform.localScale);
+    }
+
+    [Theory]
+    [InlineData(TransformAdjustSpace.Self, TransformAdjustCalculation.Addition, 2f, 2f, 3f)]
+    [InlineData(TransformAdjustSpace.Local, TransformAdjustCalculation.Addition, 1f, 2f, 4f)]
+    [InlineData(TransformAdjustSpace.World, TransformAdjustCalculation.Addition, 0f, 2f, 3f)]
+    [InlineData(TransformAdjustSpace.Local, TransformAdjustCalculation.multiply, 0f, 0f, 3f)]
+    public void TransformAdjust_adds_along_the_axes_of_its_space_or_multiplies_each_axis(TransformAdjustSpace _space,
+        TransformAdjustCalculation _calculation, float _x, float _y, float _z)
+    {
+        Transform parent = Make.Obj("Parent");
+        parent.rotation = Quaternion.Euler(0, 90, 0);
+        TransformAdjust adjust = Make.Add<TransformAdjust>("Adjust", parent);
+        adjust.transform.localPosition = new Vector3(1, 2, 3);
+        adjust.transform.localRotation = Quaternion.Euler(0, 90, 0);
+        adjust.targetSpace = _space;
+        adjust.targetCaculation = _calculation;
+        adjust.adjustValue = new Vector3(0, 0, 1);
+        adjust.Adjust();
+        Make.Near(new Vector3(_x, _y, _z), adjust.transform.localPosition);
+    }
+
+    [Fact]
+    public void TransformInfo_loads_back_what_it_saved_in_its_space()
+    {
+        Transform parent = Make.Obj("Parent");
+        Transform item = Make.Obj("Item", parent);
+        item.localPosition = new Vector3(1, 2, 3);
+        item.localScale = new Vector3(2, 2, 2);
+        TransformInfo world = new TransformInfo(), local = new TransformInfo();
+        world.SaveInfo(item);
+        local.SaveInfo(item, true, false);
+        parent.position = new Vector3(5, 0, 0);
+        item.localScale = Vector3.one;
+        world.LoadInfo(item);
+        Make.Near(new Vector3(-4, 2, 3), item.localPosition);
+        Make.Near(Vector3.one, item.localScale);
+        local.LoadInfo(item);
+        Make.Near(new Vector3(1, 2, 3), item.localPosition);
+        Make.Near(new Vector3(2, 2, 2), item.localScale);
+    }
+
+    [Fact]
+    public void TransformTrack_copies_its_target_every_frame_scaled_by_the_flags()
+    {
+        TransformTrack track = Make.Add<TransformTrack>("Track");
+        track.Reset();
+        Transform target = Make.Obj("Target");
+        target.position = new Vector3(3, 5, 2);
+        target.rotation = Quaternion.Euler(0, 30, 0);
+        track.targetTrackPositionTransform = target;
+        track.targetTrackRotationTransform = target;
+        track.trackPositionFlag = new Vector3(-1, 1, 1);
+        track.trackRotationFlag = new Vector3(1, -1, 1);
+        EngineHost.Step();
+        Make.Near(new Vector3(-3, 5, 2), track.transform.position);
+        Assert.Equal(330f, track.transform.eulerAngles.y, 2);
+        target.position = new Vector3(1, 1, 1);
+        EngineHost.Step();
+        Make.Near(new Vector3(-1, 1, 1), track.transform.position);
+    }
+
+    [Fact]
+    public void CopyChildPosition_copies_each_point_and_its_curvy_handles_in_order()
+    {
+        CopyChildPosition copy = Make.Add<CopyChildPosition>("Copy");
+        copy.from = Make.Obj("From");
+        copy.to = Make.Obj("To");
+        for (int i = 0; i < 2; i++)
+        {
+            CurvySplineSegment point = Make.Add<CurvySplineSegment>("P" + i, copy.from);
+            point.transform.localPosition = point.HandleIn = point.HandleOut = new Vector3(i, 2, 0);
+            point.transform.localEulerAngles = new Vector3(0, 45 * i, 0);
+            point.AutoHandleDistance = i;
+            point.AutoHandles = i == 1;
+            Make.Add<CurvySplineSegment>("Q" + i, copy.to);
+        }
+        copy.CopyData();
+        for (int i = 0; i < 2; i++)
+        {
+            CurvySplineSegment point = copy.to.GetChild(i).GetComponent<CurvySplineSegment>();
+            Make.Near(new Vector3(i, 2, 0), point.transform.localPosition);
+            Assert.Equal(45f * i, point.transform.localEulerAngles.y, 2);
+            Assert.True(point.HandleIn == point.HandleOut && point.HandleIn == new Vector3(i, 2, 0));
+            Assert.True(point.AutoHandleDistance == i && point.AutoHandles == (i == 1));
+        }
+    }
+
+    [Fact]
+    public void Context_menu_collectors_gather_their_children()
+    {
+        DecorateItem item = Make.Add<DecorateItem>("Hat");
+        GarageCameras cameras = Make.Add<GarageCameras>("Cameras");
+        AIPoints points = Make.Add<AIPoints>("Points");
+        for (int i = 0; i < 3; i++)
+        {
+            Make.Obj("Hat" + i, item.transform);
+            Make.Add<CameraItem>("Camera" + i, cameras.transform);
+            Make.Add<AIPoint>("Point" + i, points.transform);
+        }
+        Make.Obj("NotACamera", cameras.transform);
+        item.GetLists();
+        item.nowIndex = 1;
+        item.Set();
+        Assert.Equal(new[] { false, true, false }, item.lists.Select(t => t.gameObject.activeSelf));
+        cameras.GetCameras();
+        Assert.Equal(3, cameras.cameras.Length);
+        points.GetPoints();
+        Assert.Equal(3, points.points.Length);
+    }
+
+    [Fact]
+    public void SRResources_lists_by_type_and_recursively_and_loads_registered_assets()
+    {
+        Texture2D logo = new Texture2D(4, 4);
+        EngineHost.RegisterAsset("logo", logo);
+        Assert.Equal(47, SRResources.GetContents().Count);
+        Assert.Equal(12, SRResources.GetContents<Texture2D>().Count);
+        Assert.Equal(74, SRResources.GetContentsRecursive().Count);
+        Assert.Equal(32, SRResources.GetContentsRecursive<Texture2D>().Count);
+        Assert.Same(logo, SRResources.logo.Load());
+        Assert.True(SRResources.uvgrid.Load() == null);
+        Assert.True(SRResources.gde_data.Load() != null);
+        Texture2D other = new Texture2D(1, 1);
+        EngineHost.RegisterAsset("logo", other);
+        Assert.Same(logo, SRResources.logo.Load());
+        SRResources.UnloadAll();
+        Assert.Same(other, SRResources.logo.Load());
+    }
+
+    static string Ident(string _name)
+    {
+        string s = new string(_name.Replace(' ', '_').Where(c => char.IsLetterOrDigit(c) || c == '_').ToArray());
+        return char.IsDigit(s[0]) ? "_" + s : s;
+    }
+
+    [Fact]
+    public void SR_catalogue_members_name_their_own_entries_and_masks_match_layers()
+    {
+        BindingFlags flags = BindingFlags.Public | BindingFlags.Static;
+        foreach (Type type in typeof(SRResources).GetNestedTypes().Append(typeof(SRResources)))
+        {
+            foreach (PropertyInfo p in type.GetProperties(flags))
+            {
+                Assert.Equal(p.Name, Ident(((IResource)p.GetValue(null)).Name));
+            }
+        }
+        foreach (PropertyInfo p in typeof(SRLayers).GetProperties(flags).Where(p => p.PropertyType == typeof(Layer)))
+        {
+            Layer layer = (Layer)p.GetValue(null);
+            Assert.Equal(p.Name, Ident(layer.Name));
+            Assert.Equal(1 << layer.Index, (int)typeof(SRLayerMask).GetField(p.Name).GetValue(null));
+        }
+        Assert.Equal(11, SRLayers.All.Count);
+        foreach (FieldInfo f in typeof(SRInput).GetFields(flags))
+        {
+            Assert.Equal(f.Name, Ident(((InputAxis)f.GetValue(null)).Name));
+        }
+    }
+}
