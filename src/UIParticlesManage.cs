@@ -28,16 +28,15 @@ public class UIParticlesManage : MonoBehaviour
         _single = this;
     }
 
-    public UiAnimation PlayParticle(Vector3 _position, UiAnimation _particle, Transform _parent)
+    public void PlayParticle(Vector3 _position, UiAnimation _particle, Transform _parent)
     {
         if (_particle == null)
         {
-            return null;
+            return;
         }
         GameObject _obj = (GameObject)Instantiate(_particle.gameObject, _position, Quaternion.identity);
         _obj.transform.SetParent(_parent);
         _obj.transform.position = _position;
         _obj.SetActive(true);
-        return _obj.GetComponent<UiAnimation>();
     }
 }

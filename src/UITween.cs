@@ -60,7 +60,7 @@ public class UITween : MonoBehaviour
         return all.FindAll(t => t.tweenName == _name);
     }
 
-    public void Show()
+    void Show()
     {
         transform.DOKill();
         gameObject.SetActive(true);
@@ -68,7 +68,7 @@ public class UITween : MonoBehaviour
         transform.DOScale(Vector3.one, tweenTime).SetUpdate(true).SetEase(Ease.OutBack);
     }
 
-    public void Hide()
+    void Hide()
     {
         transform.DOKill();
         transform.DOScale(Vector3.zero, tweenTime).SetUpdate(true).OnComplete(() =>
@@ -77,7 +77,7 @@ public class UITween : MonoBehaviour
         });
     }
 
-    public void SetHide()
+    void SetHide()
     {
         transform.DOKill();
         transform.localScale = Vector3.zero;

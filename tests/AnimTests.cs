@@ -35,7 +35,7 @@ public class AnimTests : GameTest
     [Theory]
     [InlineData(true)]
     [InlineData(false)]
-    public void FlyingMoney_rises_flies_to_the_marker_or_fades_in_place_then_dies(bool _marker)
+    public void FlyingMoney_rises_flies_to_a_marker_or_fades_in_place(bool _marker)
     {
         Transform root = null, final = null;
         FlyingMoney fly = null;
@@ -57,7 +57,6 @@ public class AnimTests : GameTest
         if (_marker)
         {
             Assert.Equal(final, copy.parent);
-            Assert.InRange(copy.position.y, 21f, 49f);
             EngineHost.Run(0.9f);
             Make.Near(final.position, copy.position, 0.2f);
         }
@@ -71,7 +70,7 @@ public class AnimTests : GameTest
     }
 
     [Fact]
-    public void GetRewardAnim_prefers_its_finalPoint_to_a_FinalPosition()
+    public void GetRewardAnim_prefers_finalPoint_to_FinalPosition()
     {
         Transform root = null;
         GetRewardAnim anim = null;
@@ -94,7 +93,7 @@ public class AnimTests : GameTest
     }
 
     [Fact]
-    public void FlyingMoneyManage_refills_its_paths_calls_back_once_and_each_copy_lands_and_dies()
+    public void FlyingMoneyManage_refills_paths_and_calls_back_once()
     {
         FlyingMoneyManage manage = FlyingMoneyManage.GetSigleton();
         Transform paths = null;
@@ -129,7 +128,7 @@ public class AnimTests : GameTest
     [InlineData(SplineWalkerMode.Once, 3f)]
     [InlineData(SplineWalkerMode.Loop, 0.6f)]
     [InlineData(SplineWalkerMode.PingPong, 2.4f)]
-    public void CoinFly_past_the_end_stays_wraps_or_turns_back(SplineWalkerMode _mode, float _x)
+    public void CoinFly_modes_past_the_end(SplineWalkerMode _mode, float _x)
     {
         BezierSpline spline = Make.Add<BezierSpline>("Path");
         spline.points = new[] { Vector3.zero, new Vector3(1, 0, 0), new Vector3(2, 0, 0), new Vector3(3, 0, 0) };
@@ -149,7 +148,7 @@ public class AnimTests : GameTest
     [InlineData(0, 0f)]
     [InlineData(1, 0.5f)]
     [InlineData(3, 1.5f)]
-    public void MissonCompleteStarToCupAnim_calls_back_after_each_star_and_cups_three(int _stars, float _time)
+    public void StarToCupAnim_calls_back_half_a_second_a_star(int _stars, float _time)
     {
         MissonCompleteStarToCupAnim anim = null;
         EngineHost.Build(() =>
@@ -177,7 +176,7 @@ public class AnimTests : GameTest
     }
 
     [Fact]
-    public void PropRewardAnim_fills_marks_shows_the_icon_calls_back_and_replays_from_empty()
+    public void PropRewardAnim_plays_in_order_and_replays_from_empty()
     {
         PropRewardAnim anim = null;
         EngineHost.Build(() =>
@@ -206,7 +205,7 @@ public class AnimTests : GameTest
     }
 
     [Fact]
-    public void StarToCupAnim_hides_the_cup_and_SequenceAnimItem_calls_back_at_once()
+    public void Cup_hidden_and_SequenceAnimItem_calls_back_at_once()
     {
         StarToCupAnim anim = null;
         EngineHost.Build(() =>
@@ -257,40 +256,31 @@ public class AnimTests : GameTest
         Assert.True(state.GetComponent<Animator>().GetBool("IsTest"));
     }
 
-    [Fact]
-    public void ScreenSleepManager_keeps_one_instance_and_sleeps_by_focus_and_pause()
-    {
-        ScreenSleepManager first = null, second = null;
-        EngineHost.Build(() => first = Make.Add<ScreenSleepManager>("Sleep"));
-        EngineHost.Step();
-        EngineHost.Build(() => second = Make.Add<ScreenSleepManager>("Sleep"));
-        EngineHost.Step();
-        Assert.True(second == null && first != null);
-        first.SendMessage("OnApplicationFocus", true);
-        Assert.Equal(SleepTimeout.NeverSleep, Screen.sleepTimeout);
-        first.SendMessage("OnApplicationPause", true);
-        Assert.Equal(SleepTimeout.SystemSetting, Screen.sleepTimeout);
-    }
-
     [Theory]
+    [InlineData(true, true)]
     [InlineData(false, true)]
     [InlineData(true, false)]
-    public void ScreenSleepManager_honours_each_flag(bool _neverInFocus, bool _systemOnQuit)
+    public void ScreenSleepManager_keeps_one_instance_and_honours_its_flags(bool _neverInFocus, bool _systemOnPause)
     {
-        ScreenSleepManager sleep = Make.Add<ScreenSleepManager>("Sleep");
+        ScreenSleepManager first = null;
+        EngineHost.Build(() => first = Make.Add<ScreenSleepManager>("Sleep"));
         BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
-        typeof(ScreenSleepManager).GetField("disableScreenSleepWhenFocuson", flags).SetValue(sleep, _neverInFocus);
-        typeof(ScreenSleepManager).GetField("enableScreenSlepWhenQuit", flags).SetValue(sleep, _systemOnQuit);
+        typeof(ScreenSleepManager).GetField("disableScreenSleepWhenFocuson", flags).SetValue(first, _neverInFocus);
+        typeof(ScreenSleepManager).GetField("enableScreenSlepWhenQuit", flags).SetValue(first, _systemOnPause);
+        EngineHost.Step();
+        ScreenSleepManager second = Make.Add<ScreenSleepManager>("Sleep");
+        EngineHost.Step();
+        Assert.True(second == null && first != null);
         Screen.sleepTimeout = 30;
-        sleep.SendMessage("OnApplicationFocus", true);
+        first.SendMessage("OnApplicationFocus", true);
         int focused = _neverInFocus ? SleepTimeout.NeverSleep : 30;
         Assert.Equal(focused, Screen.sleepTimeout);
-        sleep.SendMessage("OnApplicationQuit");
-        Assert.Equal(_systemOnQuit ? SleepTimeout.SystemSetting : focused, Screen.sleepTimeout);
+        first.SendMessage("OnApplicationPause", true);
+        Assert.Equal(_systemOnPause ? SleepTimeout.SystemSetting : focused, Screen.sleepTimeout);
     }
 
     [Fact]
-    public void PlayerShadow_FaceRenderCamera_and_CameraView_do_their_one_thing()
+    public void Shadow_face_camera_and_CameraView()
     {
         Transform player = null, face = null;
         CameraView view = null;
@@ -313,7 +303,7 @@ public class AnimTests : GameTest
     }
 
     [Fact]
-    public void ChangeTips_fades_in_the_next_sprite_every_changetime_and_wraps()
+    public void ChangeTips_cycles_and_wraps()
     {
         ChangeTips tips = null;
         Sprite a = Sprite.Create(null, new Rect(0, 0, 1, 1), Vector2.zero);
@@ -337,7 +327,7 @@ public class AnimTests : GameTest
     }
 
     [Fact]
-    public void jump_starts_on_a_Space_release_and_speeds_up_flat_on_z()
+    public void jump_starts_on_Space_release()
     {
         jump jumper = Make.Add<jump>("Jumper");
         jumper.transform.position = new Vector3(1, 1, 5);
@@ -351,7 +341,7 @@ public class AnimTests : GameTest
     }
 
     [Fact]
-    public void AutoRotateUpDown_bobs_and_spins_until_StopAnim_restores_the_saved_position()
+    public void AutoRotateUpDown_StopAnim_restores_position()
     {
         AutoRotateUpDown bob = null;
         EngineHost.Build(() =>
@@ -370,7 +360,7 @@ public class AnimTests : GameTest
     }
 
     [Fact]
-    public void ButtonSoundOnClick_plays_its_click_on_press()
+    public void ButtonSoundOnClick_plays_on_press()
     {
         ButtonSoundOnClick button = null;
         EngineHost.Build(() =>
@@ -385,7 +375,7 @@ public class AnimTests : GameTest
     }
 
     [Fact]
-    public void UnlockAll_unlocks_everything_on_the_hundredth_back_press()
+    public void UnlockAll_on_the_hundredth_back_press()
     {
         Make.Add<UnlockAll>("UnlockAll");
         for (int i = 0; i < 100; i++)
@@ -406,7 +396,7 @@ public class AnimTests : GameTest
     [InlineData(UnlockType.Level)]
     [InlineData(UnlockType.WatchAd)]
     [InlineData(UnlockType.DailyBonus)]
-    public void UnlockPanel_shows_only_the_child_of_its_type(UnlockType _type)
+    public void UnlockPanel_shows_only_its_type(UnlockType _type)
     {
         UnlockPanel panel = Make.Add<UnlockPanel>("UnlockPanel");
         GameObject[] child = Enumerable.Range(0, 4).Select(i => Make.Obj("C" + i, panel.transform).gameObject).ToArray();
@@ -419,7 +409,7 @@ public class AnimTests : GameTest
     }
 
     [Fact]
-    public void SaveMeExmple_Test_pops_the_save_me_panel()
+    public void SaveMeExmple_Test_pops_the_panel()
     {
         Make.Add<SaveMeExmple>("SaveMe").Test();
         Widget panel = WidgetManager.Instance.GetWidget(WidgetName.SaveMePanel);

@@ -122,9 +122,9 @@ public class GarageTests : GameTest
     }
 
     [Theory]
-    [InlineData(DecorateType.Head, DecorateCameraType.Head, "WaveHands")]
-    [InlineData(DecorateType.Rail, DecorateCameraType.Side, "Run")]
-    public void TouchOrTab_SwitchesTabAlone_AndPoses(DecorateType _type, DecorateCameraType _camera, string _pose)
+    [InlineData(DecorateType.Hand, DecorateCameraType.Hand, "WaveHands", 143.13f)]
+    [InlineData(DecorateType.Rail, DecorateCameraType.Side, "Run", 180f)]
+    public void TouchOrTab_SwitchesTabAlone_FacesItsCamera_AndPoses(DecorateType _type, DecorateCameraType _camera, string _pose, float _facing)
     {
         Load();
         Open(DecorateType.Body);
@@ -139,6 +139,7 @@ public class GarageTests : GameTest
         }
         EngineHost.Run(0.6f);
         Assert.True(garage.playerControl.animator.GetBool(_pose));
+        Assert.Equal(_facing, garage.playerControl.transform.eulerAngles.y, 1);
         Assert.Equal(_type == DecorateType.Rail, garage.playerControl.Rail_Decotate.activeSelf);
         Assert.Equal(_camera, CameraType);
         Assert.True(Tab(_type).threeStateButton.choosedState.activeSelf);
@@ -368,12 +369,12 @@ public class GarageTests : GameTest
         int _arrivals = 0;
         for (int i = 0; i < 1000; i++)
         {
+            Vector3 _at = _robot.transform.position;
             EngineHost.Step();
-            System.IO.File.AppendAllText("/tmp/g3/log.txt", i + " " + _robot.transform.position + " " + _robot.nowPoint.name + "\n");
             if (_robot.nowPoint != _point)
             {
-                Assert.Equal(_point.transform.position.x, _robot.transform.position.x, 3);
-                Assert.Equal(_point.transform.position.z, _robot.transform.position.z, 3);
+                Assert.Equal(_point.transform.position.x, _at.x, 3);
+                Assert.Equal(_point.transform.position.z, _at.z, 3);
                 _point = _robot.nowPoint;
                 _arrivals++;
             }

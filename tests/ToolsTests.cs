@@ -12,7 +12,7 @@ using Xunit;
 public class ToolsTests : GameTest
 {
     [Fact]
-    public void Bezier_quadratic_and_cubic_points_and_derivatives()
+    public void Bezier_points_and_derivatives()
     {
         Vector3 p0 = Vector3.zero, p1 = new Vector3(0, 4, 0), p2 = new Vector3(4, 4, 0), p3 = new Vector3(4, 0, 0);
         Make.Near(new Vector3(1, 3, 0), Bezier.GetPoint(p0, p1, p2, 0.5f));
@@ -27,7 +27,7 @@ public class ToolsTests : GameTest
     }
 
     [Fact]
-    public void BezierSpline_answers_in_world_space_across_its_curves()
+    public void BezierSpline_in_world_space()
     {
         BezierSpline spline = Make.Add<BezierSpline>("Path");
         spline.transform.position = new Vector3(10, 0, 0);
@@ -50,13 +50,13 @@ public class ToolsTests : GameTest
     [InlineData(6.9f, 2f, 6f)]
     [InlineData(-6.9f, 2f, -6f)]
     [InlineData(3.3f, 0f, 3.3f)]
-    public void snapFloat_rounds_to_the_nearest_multiple_of_the_unit(float _value, float _unit, float _expected)
+    public void snapFloat_rounds_to_the_unit(float _value, float _unit, float _expected)
     {
         Assert.Equal(_expected, SnapTransformValue.snapFloat(_value, _unit), 4);
     }
 
     [Fact]
-    public void SnapValue_snaps_position_rotation_and_scale_by_their_units()
+    public void SnapValue_snaps_each_part()
     {
         SnapTransformValue snap = Make.Add<SnapTransformValue>("Snap");
         snap.transform.localPosition = new Vector3(7.6f, -7.6f, 1);
@@ -76,7 +76,7 @@ public class ToolsTests : GameTest
     [InlineData(TransformAdjustSpace.Local, TransformAdjustCalculation.Addition, 1f, 2f, 4f)]
     [InlineData(TransformAdjustSpace.World, TransformAdjustCalculation.Addition, 0f, 2f, 3f)]
     [InlineData(TransformAdjustSpace.Local, TransformAdjustCalculation.multiply, 0f, 0f, 3f)]
-    public void TransformAdjust_adds_along_the_axes_of_its_space_or_multiplies_each_axis(TransformAdjustSpace _space,
+    public void TransformAdjust_by_space_and_calculation(TransformAdjustSpace _space,
         TransformAdjustCalculation _calculation, float _x, float _y, float _z)
     {
         Transform parent = Make.Obj("Parent");
@@ -92,7 +92,7 @@ public class ToolsTests : GameTest
     }
 
     [Fact]
-    public void TransformInfo_loads_back_what_it_saved_in_its_space()
+    public void TransformInfo_save_and_load()
     {
         Transform parent = Make.Obj("Parent");
         Transform item = Make.Obj("Item", parent);
@@ -112,7 +112,7 @@ public class ToolsTests : GameTest
     }
 
     [Fact]
-    public void TransformTrack_copies_its_target_every_frame_scaled_by_the_flags()
+    public void TransformTrack_follows_by_flags()
     {
         TransformTrack track = Make.Add<TransformTrack>("Track");
         track.Reset();
@@ -132,7 +132,7 @@ public class ToolsTests : GameTest
     }
 
     [Fact]
-    public void CopyChildPosition_copies_each_point_and_its_curvy_handles_in_order()
+    public void CopyChildPosition_copies_points()
     {
         CopyChildPosition copy = Make.Add<CopyChildPosition>("Copy");
         copy.from = Make.Obj("From");
@@ -158,7 +158,7 @@ public class ToolsTests : GameTest
     }
 
     [Fact]
-    public void Context_menu_collectors_gather_their_children()
+    public void Collectors_gather_children()
     {
         DecorateItem item = Make.Add<DecorateItem>("Hat");
         GarageCameras cameras = Make.Add<GarageCameras>("Cameras");
@@ -181,7 +181,7 @@ public class ToolsTests : GameTest
     }
 
     [Fact]
-    public void SRResources_lists_by_type_and_recursively_and_loads_registered_assets()
+    public void SRResources_lists_loads_and_unloads()
     {
         Texture2D logo = new Texture2D(4, 4);
         EngineHost.RegisterAsset("logo", logo);
@@ -206,7 +206,7 @@ public class ToolsTests : GameTest
     }
 
     [Fact]
-    public void SR_catalogue_members_name_their_own_entries_and_masks_match_layers()
+    public void SR_catalogues_are_consistent()
     {
         BindingFlags flags = BindingFlags.Public | BindingFlags.Static;
         foreach (Type type in typeof(SRResources).GetNestedTypes().Append(typeof(SRResources)))
