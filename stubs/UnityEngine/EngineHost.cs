@@ -25,8 +25,6 @@ namespace UnityEngine
 
         /// <summary>Exceptions thrown by scripts (printed, not rethrown) since the last Reset.</summary>
         public static int ErrorCount;
-        /// <summary>For other stand-ins: called by Reset after the objects are gone.</summary>
-        internal static event Action Resetting;
 
         public static void Reset()
         {
@@ -44,7 +42,6 @@ namespace UnityEngine
             assetDepth = deferDepth = 0;
             inFrame = flushing = false; sceneToLoad = null; activeScene = "";
             ErrorCount = 0;
-            Resetting?.Invoke();
         }
 
         public static void RegisterScene(string name, Action build) { scenes[name] = build; }
@@ -142,7 +139,7 @@ namespace UnityEngine
                     if (b.live && b.started && b.lateUpdate != null) Call(b.lateUpdate);
                 }
                 Input.EndFrame();
-                FlushDestroys(false);
+                FlushDestroys();
                 RunPendingLoad();
                 behaviours.RemoveAll(b => b.destroyed);
                 objects.RemoveAll(o => o.destroyed);
@@ -190,7 +187,7 @@ namespace UnityEngine
 
         static void LoadNow(string name)
         {
-            FlushDestroys(true);
+            FlushDestroys();
             foreach (GameObject go in objects.ToArray())
                 if (!go.destroyed && !go.isAsset && (object)go.transform.parentRef == null && !go.keep) DestroyNow(go);
             objects.RemoveAll(o => o.destroyed);
@@ -205,12 +202,12 @@ namespace UnityEngine
             destroyQueue.Add(new KeyValuePair<Object, double>(obj, clock + Math.Max(0f, delay)));
         }
 
-        static void FlushDestroys(bool all)
+        static void FlushDestroys()
         {
             for (int i = 0; i < destroyQueue.Count; i++)
             {
                 KeyValuePair<Object, double> d = destroyQueue[i];
-                if (!all && clock < d.Value - 1e-6) continue;
+                if (clock < d.Value - 1e-6) continue;
                 destroyQueue.RemoveAt(i--);
                 DestroyNow(d.Key);
             }
