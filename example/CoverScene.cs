@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using EnhancedUI.EnhancedScroller;
 using Slate;
+using UnityEditor.Events;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -143,6 +144,7 @@ public static class CoverScene
         _cell.lockObj = Add<Image>("Lock", _cell.transform).gameObject;
         _cell.nameBG = Add<Image>("NameBG", _cell.transform).gameObject;
         _cell.nameText = Add<Text>("Name", _cell.transform);
+        UnityEventTools.AddPersistentListener(_cell.gameObject.AddComponent<Button>().onClick, _cell.OnClick);
         return _cell;
     }
 
@@ -170,7 +172,9 @@ public static class CoverScene
         _data.datDatas = _days.ToArray();
         // The slots were filled with the editor's FreshData before the prefab was saved.
         _data.FreshData();
-        _control.getButton = Add<Button>("Get", _control.transform).gameObject;
+        Button _get = Add<Button>("Get", _control.transform);
+        UnityEventTools.AddPersistentListener(_get.onClick, _control.GetReward);
+        _control.getButton = _get.gameObject;
         return _control;
     }
 }

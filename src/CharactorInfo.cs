@@ -42,7 +42,7 @@ public class CharactorInfo : MonoBehaviour
         }
     }
 
-    private static string WornKey(GDECharactorInfoData _outfit, DecorateType _type)
+    public static string WornKey(GDECharactorInfoData _outfit, DecorateType _type)
     {
         switch (_type)
         {

@@ -3,11 +3,17 @@ using GameDataEditor;
 
 /// <summary>
 /// Dresses the garage character in the previewed outfit (Main's temp outfit), which may hold
-/// items not yet unlocked.
+/// items not yet unlocked. "ResetView" (the closet opening a tab or closing) puts the saved outfit
+/// back on.
 /// </summary>
 public class PlayerDecorateControl : MonoBehaviour
 {
     public DecorateItem[] decorateItems;
+
+    void Start()
+    {
+        NotificationCenter.DefaultCenter.AddObserver(this, "ResetView");
+    }
 
     /// <summary>
     /// Each DecorateItem shows the child of its slot's item: itemIndex counts from 1, children
@@ -18,32 +24,22 @@ public class PlayerDecorateControl : MonoBehaviour
         GDECharactorInfoData _data = Main.Sington().GetNowTempCharactorData();
         for (int i = 0; i < decorateItems.Length; i++)
         {
-            string _key = string.Empty;
-            switch (decorateItems[i].decorateType)
-            {
-                case DecorateType.Back:
-                    _key = _data.back;
-                    break;
-                case DecorateType.Body:
-                    _key = _data.body;
-                    break;
-                case DecorateType.Face:
-                    _key = _data.face;
-                    break;
-                case DecorateType.Foot:
-                    _key = _data.foot;
-                    break;
-                case DecorateType.Hand:
-                    _key = _data.hand;
-                    break;
-                case DecorateType.Head:
-                    _key = _data.head;
-                    break;
-                case DecorateType.Rail:
-                    _key = _data.rail;
-                    break;
-            }
+            string _key = CharactorInfo.WornKey(_data, decorateItems[i].decorateType);
             decorateItems[i].SetDecorate(Main.Sington().GetDecorateItemData(_key).itemIndex - 1);
         }
+    }
+
+    void ResetView()
+    {
+        GDECharactorInfoData _saved = Main.Sington().GetNowCharactorData();
+        GDECharactorInfoData _temp = Main.Sington().GetNowTempCharactorData();
+        _temp.back = _saved.back;
+        _temp.body = _saved.body;
+        _temp.face = _saved.face;
+        _temp.foot = _saved.foot;
+        _temp.hand = _saved.hand;
+        _temp.head = _saved.head;
+        _temp.rail = _saved.rail;
+        FreshView();
     }
 }

@@ -244,7 +244,7 @@ public class UnlockItem : ZallalinComponent
                 break;
             case 5:
                 PlayAnimation(closeButton, onlyMoneyButton);
-                realMoneyInTwo.text = "$ " + itemData.UsdPrice.ToString();
+                onlyRealMoney.text = "$ " + itemData.UsdPrice.ToString();
                 break;
             case 6:
                 PlayAnimation(closeButton, twoWayButton);

@@ -203,6 +203,9 @@ public class GarageTests : GameTest
         Assert.True(_view.choosedObj.activeSelf);
         Assert.False(_view.getObj.activeSelf);
         Assert.True(unlock.adButton.activeSelf);
+        closet.HidePanel();
+        Assert.Equal("head_1", Preview.head);
+        Assert.Equal(0, Shown(DecorateType.Head));
     }
 
     [Theory]
@@ -210,7 +213,7 @@ public class GarageTests : GameTest
     [InlineData(2, "levelButton", "levelText", "Complete level 6")]
     [InlineData(3, "loginButton", "loginText", "Login for 2 days to unlock")]
     [InlineData(4, "buyButton", "diamondText", "* 30")]
-    [InlineData(5, "onlyMoneyButton", "realMoneyInTwo", "$ 0.99")]
+    [InlineData(5, "onlyMoneyButton", "onlyRealMoney", "$ 0.99")]
     [InlineData(6, "twoWayButton", "diamondTextInTwo", "* 50")]
     [InlineData(7, "adAndRealmoneyButton", "adTextRealMoney", "No Ad")]
     [InlineData(8, "adAndDiamondButton", "diamondADText", "* 15")]

@@ -104,7 +104,7 @@ public class MenuTests : GameTest
         Main.Sington().GetOneSceneData("Scene_2").isunlcok = true;
         LevelAndScenePanel _panel = LoadCover();
         SceneSelectItemView _cell = Cells()[2 + _offset];
-        _cell.OnClick();
+        _cell.GetComponent<Button>().onClick.Invoke();
         EngineHost.Run(0.3f);
         Assert.Same(_cell, Cells()[2]);
         Assert.Equal(_isLeft, _panel.isLeft);
@@ -135,8 +135,8 @@ public class MenuTests : GameTest
         CoinItem _day7 = (CoinItem)_control.dayList[6];
         Assert.Equal(new[] { "+7", "+1400", "DAY7" }, new[] { _day7.nomalReward.text, _day7.ADReward.text, _day7.dayText.text });
         Assert.True(_control.getButton.activeSelf);
-        _control.GetReward();
-        _control.GetReward();
+        _control.getButton.GetComponent<Button>().onClick.Invoke();
+        _control.getButton.GetComponent<Button>().onClick.Invoke();
         EngineHost.Step();
         Assert.Equal(150, Main.Sington().GetUserData().nowDiamond);
         Assert.False(_control.getButton.activeSelf);
@@ -144,7 +144,7 @@ public class MenuTests : GameTest
         Click("OneDayLater");
         Assert.True(_control.getButton.activeSelf);
         Assert.True(_control.dayList[1].todayMark.activeSelf);
-        _control.GetReward();
+        _control.getButton.GetComponent<Button>().onClick.Invoke();
         Assert.Equal(350, Main.Sington().GetUserData().nowDiamond);
     }
 
