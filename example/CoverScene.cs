@@ -153,7 +153,6 @@ public static class CoverScene
         DailyBonusControl _control = Add<DailyBonusControl>("DailyBonusCanvas", null);
         DayBonusData _data = _control.gameObject.AddComponent<DayBonusData>();
         _data.dailyBonusControl = _control;
-        _control.dayBonusData = _data;
         Sprite _coin = MakeSprite(64, 64);
         var _days = new List<DayBonusData.dayData>();
         for (int i = 0; i < 7; i++)
@@ -164,8 +163,6 @@ public static class CoverScene
             _day.nomalReward = Add<Text>("Reward", _day.transform);
             _day.ADReward = Add<Text>("ADReward", _day.transform);
             _day.dayText = Add<Text>("Day", _day.transform);
-            _day.gotMark = Add<Image>("Got", _day.transform).gameObject;
-            _day.todayMark = Add<Image>("Today", _day.transform).gameObject;
             _control.dayList.Add(_day);
             _days.Add(new DayBonusData.dayData { moneyicon = _coin, money = 100 * (i + 1), aDMoney = 200 * (i + 1), dayname = "DAY" + (i + 1) });
         }

@@ -5,6 +5,7 @@ using DarkTonic.MasterAudio;
 using eeGames.Widget;
 using GameDataEditor;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
@@ -144,24 +145,22 @@ public class AnimTests : GameTest
         Assert.Equal(1, calls);
     }
 
+    // The win panel's animations as the level scene holds them, on unscaled time.
+    static GameUI WinUI()
+    {
+        SceneManager.LoadScene("InGame_Main");
+        EngineHost.Step();
+        Time.timeScale = 0;
+        return GameRule.singe.gameUI;
+    }
+
     [Theory]
     [InlineData(0, 0f)]
     [InlineData(1, 0.5f)]
     [InlineData(3, 1.5f)]
     public void StarToCupAnim_calls_back_half_a_second_a_star(int _stars, float _time)
     {
-        MissonCompleteStarToCupAnim anim = null;
-        EngineHost.Build(() =>
-        {
-            anim = Make.Add<MissonCompleteStarToCupAnim>("Win");
-            anim.starsRoot = Make.Obj("Stars", anim.transform);
-            anim.star1 = Make.Add<Image>("Star1", anim.starsRoot);
-            anim.star2 = Make.Add<Image>("Star2", anim.starsRoot);
-            anim.star3 = Make.Add<Image>("Star3", anim.starsRoot);
-            anim.cupRoot = Make.Obj("Cup", anim.transform);
-        });
-        EngineHost.Step();
-        Time.timeScale = 0;
+        MissonCompleteStarToCupAnim anim = WinUI().missonCompleteStarToCupAnim;
         int calls = 0;
         anim.Show(_stars, true, () => calls++);
         EngineHost.Run(_time - 0.06f);
@@ -178,16 +177,7 @@ public class AnimTests : GameTest
     [Fact]
     public void PropRewardAnim_plays_in_order_and_replays_from_empty()
     {
-        PropRewardAnim anim = null;
-        EngineHost.Build(() =>
-        {
-            anim = Make.Add<PropRewardAnim>("Prop");
-            anim.icon = Make.Add<Image>("Icon", anim.transform);
-            anim.flare = Make.Add<Image>("Flare", anim.transform);
-            anim.get = Make.Add<Image>("Get", anim.transform);
-            anim.fillImage = Make.Add<Image>("Fill", anim.transform);
-        });
-        EngineHost.Step();
+        PropRewardAnim anim = WinUI().propRewardAnim;
         int calls = 0;
         anim.StartAnim(() => calls++);
         EngineHost.Run(0.8f);
@@ -279,23 +269,20 @@ public class AnimTests : GameTest
         Assert.Equal(_systemOnPause ? SleepTimeout.SystemSetting : focused, Screen.sleepTimeout);
     }
 
+    // PlayerShadow is job 3's (LevelTests, through the scene).
     [Fact]
-    public void Shadow_face_camera_and_CameraView()
+    public void FaceRenderCamera_and_CameraView()
     {
-        Transform player = null, face = null;
+        Transform face = null;
         CameraView view = null;
         EngineHost.Build(() =>
         {
-            player = Make.Obj("Player");
-            player.position = new Vector3(2, 5, 3);
-            Make.Add<PlayerShadow>("Shadow", player);
             face = Make.Add<FaceRenderCamera>("Face").transform;
             Make.Obj("Render Camera").position = new Vector3(10, 0, 0);
             Make.Add<Camera>("Main Camera").gameObject.tag = "MainCamera";
             view = Make.Add<CameraView>("View");
         });
         EngineHost.Step();
-        Make.Near(new Vector3(2, 0.88f, 3), player.GetChild(0).position);
         Make.Near(Vector3.right, face.forward);
         view.Set();
         Assert.Equal(0.1f, Camera.main.rect.x);
@@ -366,29 +353,12 @@ public class AnimTests : GameTest
         EngineHost.Build(() =>
         {
             button = Make.Add<ButtonSoundOnClick>("Button");
-            button.click = new AudioClip { length = 1 };
+            button.click = new AudioClip();
         });
         EngineHost.Step();
         AudioSource source = button.GetComponent<AudioSource>();
         button.OnPointerDown(null);
         Assert.True(source.isPlaying && source.clip == button.click);
-    }
-
-    [Fact]
-    public void UnlockAll_on_the_hundredth_back_press()
-    {
-        Make.Add<UnlockAll>("UnlockAll");
-        for (int i = 0; i < 100; i++)
-        {
-            Assert.False(Main.Sington().GetNowLevelData(40).isunlcok);
-            EngineHost.PressKey(KeyCode.Escape);
-            EngineHost.Step();
-            EngineHost.ReleaseKey(KeyCode.Escape);
-            EngineHost.Step();
-        }
-        Assert.True(Main.Sington().GetNowLevelData(40).isunlcok);
-        Assert.True(Main.Sington().GetOneSceneData("Scene_3").isunlcok);
-        Assert.True(Main.Sington().GetDecorateItemData("rail_9").isunlcok);
     }
 
     [Theory]

@@ -14,33 +14,37 @@ public class DataTests : GameTest
         return JsonDocument.Parse(System.IO.File.ReadAllText(_path)).RootElement;
     }
 
+    // Each field the file gives (the others keep the class defaults) is what the lookup returns.
+    static void Holds(JsonElement _json, object _data)
+    {
+        foreach (JsonProperty _field in _json.EnumerateObject())
+        {
+            Assert.Equal(_field.Value.GetRawText(), JsonSerializer.Serialize(_data.GetType().GetField(_field.Name).GetValue(_data)));
+        }
+    }
+
     [Fact]
     public void LookupsReturnWhatTheFileHolds()
     {
         JsonElement _file = File();
         Main _main = Main.Sington();
-        JsonElement _levels = _file.GetProperty("levels");
-        Assert.Equal(40, _levels.GetArrayLength());
-        for (int i = 1; i <= 40; i++)
+        Assert.Equal(40, _file.GetProperty("levels").GetArrayLength());
+        int i = 0;
+        foreach (JsonElement _level in _file.GetProperty("levels").EnumerateArray())
         {
-            JsonElement _level = _levels[i - 1];
-            Assert.Equal(_level.GetProperty("Key").GetString(), _main.GetNowLevelData(i).Key);
-            Assert.Equal(_level.GetProperty("jumpWaitTime").GetSingle(), _main.GetNowLevelData(i).jumpWaitTime);
-            Assert.Equal(_level.GetProperty("unlockProps").GetString(), _main.GetNowLevelData(i).unlockProps);
+            Holds(_level, _main.GetNowLevelData(++i));
         }
         foreach (JsonElement _scene in _file.GetProperty("scenes").EnumerateArray())
         {
-            Assert.Equal(_scene.GetProperty("index").GetInt32(), _main.GetOneSceneData(_scene.GetProperty("Key").GetString()).index);
+            Holds(_scene, _main.GetOneSceneData(_scene.GetProperty("Key").GetString()));
         }
         foreach (JsonElement _item in _file.GetProperty("items").EnumerateArray())
         {
-            GDEDecorateItemData _data = _main.GetDecorateItemData(_item.GetProperty("Key").GetString());
-            Assert.Equal(_item.GetProperty("unlockType").GetInt32(), _data.unlockType);
-            Assert.Equal(_item.GetProperty("itemIndex").GetInt32(), _data.itemIndex);
+            Holds(_item, _main.GetDecorateItemData(_item.GetProperty("Key").GetString()));
         }
         Assert.Equal(_file.GetProperty("items").GetArrayLength(), _main.GetAllDecorateItemsData().Count);
-        Assert.Equal(_file.GetProperty("outfit").GetProperty("rail").GetString(), _main.GetNowCharactorData().rail);
-        Assert.Equal(_file.GetProperty("user").GetProperty("nowScene").GetString(), _main.GetUserData().nowScene);
+        Holds(_file.GetProperty("outfit"), _main.GetNowCharactorData());
+        Holds(_file.GetProperty("user"), _main.GetUserData());
     }
 
     [Theory]

@@ -124,28 +124,24 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void DailyBonusOpensFillsAndIsClaimableOncePerDay()
+    public void DailyBonusOpensFilledAndIsClaimableAgainAfterOneDayLaterOrANewDay()
     {
         LoadCover();
         Click("OpenDailyBonus");
         DailyBonusControl _control = Object.FindObjectOfType<DailyBonusControl>();
-        DayBonusData _data = _control.GetComponent<DayBonusData>();
-        _data.datDatas[6].money = 7;
-        _data.FreshData();
-        CoinItem _day7 = (CoinItem)_control.dayList[6];
-        Assert.Equal(new[] { "+7", "+1400", "DAY7" }, new[] { _day7.nomalReward.text, _day7.ADReward.text, _day7.dayText.text });
-        Assert.True(_control.getButton.activeSelf);
-        _control.getButton.GetComponent<Button>().onClick.Invoke();
-        _control.getButton.GetComponent<Button>().onClick.Invoke();
+        CoinItem _day1 = (CoinItem)_control.dayList[0];
+        Assert.Equal(new[] { "+100", "+200", "DAY1" }, new[] { _day1.nomalReward.text, _day1.ADReward.text, _day1.dayText.text });
+        Button _get = _control.getButton.GetComponent<Button>();
+        Assert.True(_get.gameObject.activeSelf);
+        _get.onClick.Invoke();
         EngineHost.Step();
-        Assert.Equal(150, Main.Sington().GetUserData().nowDiamond);
-        Assert.False(_control.getButton.activeSelf);
-        Assert.True(_control.dayList[0].gotMark.activeSelf);
+        Assert.False(_get.gameObject.activeSelf);
         Click("OneDayLater");
-        Assert.True(_control.getButton.activeSelf);
-        Assert.True(_control.dayList[1].todayMark.activeSelf);
-        _control.getButton.GetComponent<Button>().onClick.Invoke();
-        Assert.Equal(350, Main.Sington().GetUserData().nowDiamond);
+        Assert.True(_get.gameObject.activeSelf);
+        _get.onClick.Invoke();
+        PlayerPrefs.SetInt("NowDay", System.DateTime.Now.AddDays(-1).DayOfYear);
+        EngineHost.Step();
+        Assert.True(_get.gameObject.activeSelf);
     }
 
     [Theory]

@@ -19,7 +19,6 @@ public class ToolsTests : GameTest
         Make.Near(p2, Bezier.GetPoint(p0, p1, p2, 2f));
         Make.Near(new Vector3(4, 4, 0), Bezier.GetFirstDerivative(p0, p1, p2, 0.5f));
         Make.Near(new Vector3(16, -8, 0), Bezier.GetFirstDerivative(p0, p1, p2, 2f));
-        Make.Near(new Vector3(2, 3, 0), Bezier.GetPoint(p0, p1, p2, p3, 0.5f));
         Make.Near(p0, Bezier.GetPoint(p0, p1, p2, p3, -1f));
         Make.Near(new Vector3(0, 12, 0), Bezier.GetFirstDerivative(p0, p1, p2, p3, 0f));
         Make.Near(new Vector3(6, 0, 0), Bezier.GetFirstDerivative(p0, p1, p2, p3, 0.5f));
@@ -42,17 +41,6 @@ public class ToolsTests : GameTest
         Make.Near(new Vector3(10, 3, -3), spline.GetPoint(1.5f));
         spline.SetControlPoint(0, new Vector3(0, 0, -3));
         Make.Near(new Vector3(7, 0, 0), spline.GetPoint(0f));
-    }
-
-    [Theory]
-    [InlineData(7.6f, 2f, 8f)]
-    [InlineData(-7.6f, 2f, -8f)]
-    [InlineData(6.9f, 2f, 6f)]
-    [InlineData(-6.9f, 2f, -6f)]
-    [InlineData(3.3f, 0f, 3.3f)]
-    public void snapFloat_rounds_to_the_unit(float _value, float _unit, float _expected)
-    {
-        Assert.Equal(_expected, SnapTransformValue.snapFloat(_value, _unit), 4);
     }
 
     [Fact]

@@ -19,14 +19,7 @@ namespace DG.Tweening.Core
 
 namespace DG.Tweening
 {
-    public enum Ease
-    {
-        Unset, Linear,
-        InSine, OutSine, InOutSine, InQuad, OutQuad, InOutQuad, InCubic, OutCubic, InOutCubic,
-        InQuart, OutQuart, InOutQuart, InQuint, OutQuint, InOutQuint, InExpo, OutExpo, InOutExpo,
-        InCirc, OutCirc, InOutCirc, InElastic, OutElastic, InOutElastic, InBack, OutBack, InOutBack,
-        InBounce, OutBounce, InOutBounce
-    }
+    public enum Ease { Linear, OutQuad, OutExpo, OutBack }
 
     public enum LoopType { Restart, Yoyo, Incremental }
 
@@ -36,7 +29,7 @@ namespace DG.Tweening
         internal float duration, delay, elapsed;
         internal int loops = 1, loopsDone;
         internal LoopType loopType;
-        internal Ease ease = DOTween.defaultEaseType;
+        internal Ease ease = Ease.OutQuad;
         internal bool relative, unscaled, started, killed;
         internal Action onUpdate, onComplete;
 
@@ -50,10 +43,19 @@ namespace DG.Tweening
         internal abstract void Apply(float eased);
         internal abstract void NextIncrement();
 
+        // Eased progress of loop number `loop` at t in 0..1 (a Yoyo loop of odd number runs backwards).
         float Progress(float t, int loop)
         {
             if (loopType == LoopType.Yoyo && loop % 2 == 1) t = 1f - t;
-            return DOTween.Evaluate(ease, t);
+            switch (ease)
+            {
+                case Ease.Linear: return t;
+                case Ease.OutExpo: return t >= 1f ? 1f : 1f - (float)Math.Pow(2, -10 * t);
+                case Ease.OutBack:
+                    float u = t - 1f;
+                    return 1f + u * u * (2.70158f * u + 1.70158f);
+                default: return t * (2f - t);
+            }
         }
 
         internal void Tick(float dt)
@@ -89,13 +91,8 @@ namespace DG.Tweening
         }
     }
 
-    public abstract class Tweener : Tween
-    {
-        internal Tweener() { }
-    }
-
     /// <summary>Tweens one value of type T from its value at start (after the delay) to the end value.</summary>
-    internal sealed class TweenerCore<T> : Tweener
+    internal sealed class TweenerCore<T> : Tween
     {
         internal Func<T> getter;
         internal Action<T> setter;
@@ -129,7 +126,6 @@ namespace DG.Tweening
 
     public static class DOTween
     {
-        public static Ease defaultEaseType = Ease.OutQuad;
         internal static readonly List<Tween> tweens = new List<Tween>();
         static DOTweenTicker ticker;
 
@@ -156,7 +152,7 @@ namespace DG.Tweening
             return t;
         }
 
-        internal static Tweener FloatTween(object target, Func<float> getter, Action<float> setter, float endValue, float duration)
+        internal static Tween FloatTween(object target, Func<float> getter, Action<float> setter, float endValue, float duration)
         {
             return Make(target, getter, setter, endValue, duration, (a, b, e) => a + (b - a) * e, (a, b) => a + b, (a, b) => a - b);
         }
@@ -166,63 +162,9 @@ namespace DG.Tweening
             return Make(target, getter, setter, endValue, duration, (a, b, e) => a + (b - a) * e, (a, b) => a + b, (a, b) => a - b);
         }
 
-        internal static Tweener ColorTween(object target, Func<Color> getter, Action<Color> setter, Color endValue, float duration)
-        {
-            return Make(target, getter, setter, endValue, duration, (a, b, e) => a + (b - a) * e, (a, b) => a + b, (a, b) => a - b);
-        }
-
-        public static Tweener To(Func<float> getter, Action<float> setter, float endValue, float duration)
+        public static Tween To(Func<float> getter, Action<float> setter, float endValue, float duration)
         {
             return FloatTween(null, getter, setter, endValue, duration);
-        }
-
-        /// <summary>Kills every tween whose target is this object; returns how many.</summary>
-        public static int Kill(object target)
-        {
-            int n = 0;
-            foreach (Tween t in tweens)
-            {
-                if (!t.killed && ReferenceEquals(t.target, target)) { t.killed = true; n++; }
-            }
-            return n;
-        }
-
-        /// <summary>Eased progress for t in 0..1. Each family has an In curve f; Out is 1-f(1-t), InOut joins the two.</summary>
-        internal static float Evaluate(Ease ease, float t)
-        {
-            if (ease == Ease.Unset) ease = defaultEaseType;
-            if (ease == Ease.Linear || ease == Ease.Unset) return t;
-            int i = (int)ease - 2, family = i / 3, kind = i % 3;
-            if (kind == 0) return In(family, t);
-            if (kind == 1) return 1f - In(family, 1f - t);
-            return t < 0.5f ? In(family, 2f * t) / 2f : 1f - In(family, 2f - 2f * t) / 2f;
-        }
-
-        static float In(int family, float t)
-        {
-            switch (family)
-            {
-                case 0: return 1f - (float)Math.Cos(t * Math.PI / 2);
-                case 1: return t * t;
-                case 2: return t * t * t;
-                case 3: return t * t * t * t;
-                case 4: return t * t * t * t * t;
-                case 5: return t <= 0 ? 0f : (float)Math.Pow(2, 10 * (t - 1));
-                case 6: return 1f - (float)Math.Sqrt(Math.Max(0, 1 - t * t));
-                case 7: return t <= 0 || t >= 1 ? t : -(float)(Math.Pow(2, 10 * (t - 1)) * Math.Sin((t - 1.075) * 2 * Math.PI / 0.3));
-                case 8: return t * t * (2.70158f * t - 1.70158f);
-                default: return 1f - BounceOut(1f - t);
-            }
-        }
-
-        static float BounceOut(float x)
-        {
-            const float n = 7.5625f, d = 2.75f;
-            if (x < 1 / d) return n * x * x;
-            if (x < 2 / d) { x -= 1.5f / d; return n * x * x + 0.75f; }
-            if (x < 2.5 / d) { x -= 2.25f / d; return n * x * x + 0.9375f; }
-            x -= 2.625f / d;
-            return n * x * x + 0.984375f;
         }
     }
 
@@ -231,14 +173,13 @@ namespace DG.Tweening
         /// <summary>Calls back after delay seconds; on unscaled time unless ignoreTimeScale is false.</summary>
         public static Tween DelayedCall(float delay, Action callback, bool ignoreTimeScale = true)
         {
-            Tweener t = DOTween.FloatTween(null, () => 0f, v => { }, 0f, delay);
-            t.ease = Ease.Linear;
+            Tween t = DOTween.FloatTween(null, () => 0f, v => { }, 0f, delay);
             t.unscaled = ignoreTimeScale;
             t.onComplete = callback;
             return t;
         }
 
-        public static Tweener Float(float from, float to, float duration, Action<float> onVirtualUpdate)
+        public static Tween Float(float from, float to, float duration, Action<float> onVirtualUpdate)
         {
             float v = from;
             return DOTween.FloatTween(null, () => v, x => { v = x; onVirtualUpdate(x); }, to, duration);
@@ -250,84 +191,89 @@ namespace DG.Tweening
     {
         public static T SetUpdate<T>(this T t, bool isIndependentUpdate) where T : Tween { t.unscaled = isIndependentUpdate; return t; }
         public static T SetEase<T>(this T t, Ease ease) where T : Tween { t.ease = ease; return t; }
-        public static T SetLoops<T>(this T t, int loops, LoopType loopType = LoopType.Restart) where T : Tween
+        public static T SetLoops<T>(this T t, int loops, LoopType loopType) where T : Tween
         {
             t.loops = loops < 0 ? -1 : Math.Max(1, loops);
             t.loopType = loopType;
             return t;
         }
-        public static T SetRelative<T>(this T t, bool isRelative = true) where T : Tween { t.relative = isRelative; return t; }
+        public static T SetRelative<T>(this T t) where T : Tween { t.relative = true; return t; }
         public static T SetDelay<T>(this T t, float delay) where T : Tween { t.delay = delay; return t; }
         public static T SetTarget<T>(this T t, object target) where T : Tween { t.target = target; return t; }
         public static T OnUpdate<T>(this T t, Action action) where T : Tween { t.onUpdate = action; return t; }
         public static T OnComplete<T>(this T t, Action action) where T : Tween { t.onComplete = action; return t; }
     }
 
-    /// <summary>The shortcuts called on Transform, Graphic (Image, Text), Image and CanvasGroup.</summary>
+    /// <summary>The shortcuts called on Transform, Graphic (Image), Image and CanvasGroup.</summary>
     public static class ShortcutExtensions
     {
-        public static Tweener DOMove(this Transform tr, Vector3 endValue, float duration)
+        public static Tween DOMove(this Transform tr, Vector3 endValue, float duration)
         {
             return DOTween.VectorTween(tr, () => tr.position, v => tr.position = v, endValue, duration);
         }
 
-        public static Tweener DOMoveX(this Transform tr, float endValue, float duration)
+        public static Tween DOMoveX(this Transform tr, float endValue, float duration)
         {
             return DOTween.FloatTween(tr, () => tr.position.x, x => { Vector3 p = tr.position; p.x = x; tr.position = p; }, endValue, duration);
         }
 
-        public static Tweener DOMoveY(this Transform tr, float endValue, float duration)
+        public static Tween DOMoveY(this Transform tr, float endValue, float duration)
         {
             return DOTween.FloatTween(tr, () => tr.position.y, y => { Vector3 p = tr.position; p.y = y; tr.position = p; }, endValue, duration);
         }
 
-        public static Tweener DOLocalMove(this Transform tr, Vector3 endValue, float duration)
+        public static Tween DOLocalMove(this Transform tr, Vector3 endValue, float duration)
         {
             return DOTween.VectorTween(tr, () => tr.localPosition, v => tr.localPosition = v, endValue, duration);
         }
 
         /// <summary>Tweens the Euler angles; an absolute end takes the shortest way round on each axis.</summary>
-        public static Tweener DOLocalRotate(this Transform tr, Vector3 endValue, float duration)
+        public static Tween DOLocalRotate(this Transform tr, Vector3 endValue, float duration)
         {
             var t = DOTween.VectorTween(tr, () => tr.localEulerAngles, v => tr.localEulerAngles = v, endValue, duration);
             t.fixEnd = (a, b) => new Vector3(a.x + Mathf.DeltaAngle(a.x, b.x), a.y + Mathf.DeltaAngle(a.y, b.y), a.z + Mathf.DeltaAngle(a.z, b.z));
             return t;
         }
 
-        public static Tweener DOScale(this Transform tr, Vector3 endValue, float duration)
+        public static Tween DOScale(this Transform tr, Vector3 endValue, float duration)
         {
             return DOTween.VectorTween(tr, () => tr.localScale, v => tr.localScale = v, endValue, duration);
         }
 
-        public static Tweener DOScale(this Transform tr, float endValue, float duration)
+        public static Tween DOScale(this Transform tr, float endValue, float duration)
         {
             return DOScale(tr, new Vector3(endValue, endValue, endValue), duration);
         }
 
-        public static Tweener DOColor(this Graphic g, Color endValue, float duration)
+        public static Tween DOColor(this Graphic g, Color endValue, float duration)
         {
-            return DOTween.ColorTween(g, () => g.color, c => g.color = c, endValue, duration);
+            return DOTween.Make(g, () => g.color, c => g.color = c, endValue, duration, (a, b, e) => a + (b - a) * e, (a, b) => a + b, (a, b) => a - b);
         }
 
-        public static Tweener DOFade(this Graphic g, float endValue, float duration)
+        public static Tween DOFade(this Graphic g, float endValue, float duration)
         {
             return DOTween.FloatTween(g, () => g.color.a, a => { Color c = g.color; c.a = a; g.color = c; }, endValue, duration);
         }
 
-        public static Tweener DOFillAmount(this Image image, float endValue, float duration)
+        public static Tween DOFillAmount(this Image image, float endValue, float duration)
         {
             return DOTween.FloatTween(image, () => image.fillAmount, f => image.fillAmount = f, endValue, duration);
         }
 
-        public static Tweener DOFade(this CanvasGroup group, float endValue, float duration)
+        public static Tween DOFade(this CanvasGroup group, float endValue, float duration)
         {
             return DOTween.FloatTween(group, () => group.alpha, a => group.alpha = a, endValue, duration);
         }
 
-        /// <summary>Kills the tweens whose target is this object (the receiver of the DO... call).</summary>
+        /// <summary>Kills the tweens whose target is this object (the receiver of the DO... call); returns how many.</summary>
         public static int DOKill(this Object target)
         {
-            return DOTween.Kill(target);
+            int n = 0;
+            foreach (Tween t in DOTween.tweens)
+            {
+                if (!t.killed && ReferenceEquals(t.target, target)) { t.killed = true; n++; }
+            }
+            return n;
         }
     }
 }

@@ -1,8 +1,7 @@
 // Stand-in for the game's modified EnhancedScroller (EnhancedUI.EnhancedScroller): a list view that
 // makes cell views only for the cells in view and recycles them (the delegate types are in
 // src/EnhancedUI/EnhancedScroller/EnhancedScrollerDelegates.cs). Cells sit one after another along
-// the scroll axis (vertical unless scrollDirection is Horizontal), each `spacing` apart, as children
-// of `container`; the view is `viewportSize` long (0: the RectTransform's sizeDelta; neither: the
+// the scroll axis (vertical unless scrollDirection is Horizontal) as children of `container`; the view is `viewportSize` long (0: the RectTransform's sizeDelta; neither: the
 // whole content). The scroller's own position is the centre of the view. With `loop` set the cells
 // repeat without end (cellIndex counts on, dataIndex wraps): the scene picker sets it together with
 // dataNumberMuti, the number of times its data is repeated.
@@ -20,7 +19,6 @@ namespace EnhancedUI.EnhancedScroller
 
         public ScrollDirectionEnum scrollDirection;
         public float viewportSize;
-        public float spacing;
         public bool loop;
         public int dataNumberMuti = 1;
         public Transform container;
@@ -38,10 +36,9 @@ namespace EnhancedUI.EnhancedScroller
         public int NumberOfCells { get { return sizes.Count; } }
 
         /// <summary>Distance from the content's start to the view's start.</summary>
-        public float ScrollPosition
+        float ScrollPosition
         {
-            get { return scrollPosition; }
-            set { scrollPosition = loop ? value : Mathf.Clamp(value, 0, Mathf.Max(0, contentSize - spacing - View)); Layout(); }
+            set { scrollPosition = loop ? value : Mathf.Clamp(value, 0, Mathf.Max(0, contentSize - View)); Layout(); }
         }
 
         /// <summary>Cells from the view's start to its centre cell (JumpToDataIndex puts a cell at the start).</summary>
@@ -50,7 +47,7 @@ namespace EnhancedUI.EnhancedScroller
             get
             {
                 int i = 0;
-                while (i < sizes.Count - 1 && offsets[i] + sizes[i] + spacing <= View / 2) i++;
+                while (i < sizes.Count - 1 && offsets[i] + sizes[i] <= View / 2) i++;
                 return i;
             }
         }
@@ -77,7 +74,7 @@ namespace EnhancedUI.EnhancedScroller
             {
                 offsets.Add(contentSize);
                 sizes.Add(Delegate.GetCellViewSize(this, i));
-                contentSize += sizes[i] + spacing;
+                contentSize += sizes[i];
             }
             for (int i = 0; i < activeCellViews.Count; i++) Recycle(activeCellViews[i]);
             activeCellViews.Clear();
@@ -104,8 +101,8 @@ namespace EnhancedUI.EnhancedScroller
             for (int i = 0; i < activeCellViews.Count; i++) activeCellViews[i].RefreshCellView();
         }
 
-        /// <summary>Puts the cell's point cellOffset (0..1) at the view's point scrollerOffset (0..1), the
-        /// gap before it in view if useSpacing; looping, the nearest copy. At once, or linearly over
+        /// <summary>Puts the cell's point cellOffset (0..1) at the view's point scrollerOffset (0..1) (there is
+        /// no spacing to keep in view); looping, the nearest copy. At once, or linearly over
         /// _tweenTime s (unscaled); then _jumpComplete.</summary>
         public void JumpToDataIndex(int dataIndex, float scrollerOffset = 0, float cellOffset = 0, bool useSpacing = true,
             TweenType _easeType = TweenType.immediate, float _tweenTime = 0, Action _jumpComplete = null)
@@ -117,8 +114,8 @@ namespace EnhancedUI.EnhancedScroller
                 if (_jumpComplete != null) _jumpComplete();
                 return;
             }
-            int d = loop ? Mod(dataIndex) : Mathf.Clamp(dataIndex, 0, n - 1);
-            float target = offsets[d] + cellOffset * sizes[d] - scrollerOffset * View - (useSpacing ? spacing : 0);
+            int d = loop ? Mod(dataIndex) : Math.Clamp(dataIndex, 0, n - 1);
+            float target = offsets[d] + cellOffset * sizes[d] - scrollerOffset * View;
             if (loop) target += contentSize * (float)Math.Round((scrollPosition - target) / contentSize);
             if (_easeType == TweenType.immediate || _tweenTime <= 0)
             {
@@ -141,7 +138,6 @@ namespace EnhancedUI.EnhancedScroller
         void Recycle(EnhancedScrollerCellView view)
         {
             if (view == null) return;
-            view.active = false;
             view.gameObject.SetActive(false);
             recycled.Add(view);
         }
@@ -190,7 +186,6 @@ namespace EnhancedUI.EnhancedScroller
                     view.transform.SetParent(container, false);
                     view.gameObject.SetActive(true);
                 }
-                view.active = true;
                 view.parentEnhancedScroller = this;
                 Place(view.transform, Offset(k) + sizes[Mod(k)] / 2);
                 activeCellViews.Add(view);
@@ -203,7 +198,6 @@ namespace EnhancedUI.EnhancedScroller
         public string cellIdentifier;
         [NonSerialized] public int dataIndex;
         [NonSerialized] public int cellIndex;
-        [NonSerialized] public bool active;
         public EnhancedScroller parentEnhancedScroller;
 
         /// <summary>Redraws the view from its data; the game's cell views override it.</summary>
@@ -212,28 +206,14 @@ namespace EnhancedUI.EnhancedScroller
         }
     }
 
-    /// <summary>A growable array: data holds the items, Count how many are in use.</summary>
+    /// <summary>A growable list of items.</summary>
     public class SmallList<T>
     {
-        public T[] data = new T[4];
-        public int Count;
+        readonly List<T> items = new List<T>();
 
-        public T this[int i]
-        {
-            get { if (i < 0 || i >= Count) throw new ArgumentOutOfRangeException("i"); return data[i]; }
-            set { if (i < 0 || i >= Count) throw new ArgumentOutOfRangeException("i"); data[i] = value; }
-        }
-
-        public void Add(T item)
-        {
-            if (Count == data.Length) Array.Resize(ref data, data.Length * 2);
-            data[Count++] = item;
-        }
-
-        public void Clear()
-        {
-            Array.Clear(data, 0, Count);
-            Count = 0;
-        }
+        public int Count { get { return items.Count; } }
+        public T this[int i] { get { return items[i]; } }
+        public void Add(T item) { items.Add(item); }
+        public void Clear() { items.Clear(); }
     }
 }

@@ -12,7 +12,7 @@ namespace Lean
         public GameObject Prefab;
         readonly List<GameObject> spares = new List<GameObject>();
 
-        public GameObject FastSpawn(Vector3 position, Quaternion rotation, Transform parent = null)
+        public GameObject FastSpawn(Vector3 position, Quaternion rotation)
         {
             spares.RemoveAll(c => c == null);
             GameObject clone;
@@ -25,7 +25,7 @@ namespace Lean
             {
                 clone = Instantiate(Prefab);
             }
-            clone.transform.SetParent(parent);
+            clone.transform.SetParent(null);
             clone.transform.position = position;
             clone.transform.rotation = rotation;
             clone.SetActive(true);

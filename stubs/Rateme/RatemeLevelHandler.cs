@@ -1,8 +1,7 @@
 // Stand-in for Rateme (VascoGames.Rateme): the rate-the-game prompt after a level. No prompt shows:
-// CompleteLevel records the level (lastCompletedLevel, completedLevels) and calls the callback at once.
+// CompleteLevel records the level (lastCompletedLevel) and calls the callback at once.
 // The handler is made on demand on a DontDestroyOnLoad object, so EngineHost.Reset clears the record.
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 
 namespace VascoGames.Rateme
@@ -11,7 +10,6 @@ namespace VascoGames.Rateme
     {
         static RatemeLevelHandler instance;
         public string lastCompletedLevel;
-        public List<string> completedLevels = new List<string>();
 
         public static RatemeLevelHandler GetInstance()
         {
@@ -27,7 +25,6 @@ namespace VascoGames.Rateme
         public void CompleteLevel(string _level, Action _callback)
         {
             lastCompletedLevel = _level;
-            completedLevels.Add(_level);
             if (_callback != null) _callback();
         }
     }

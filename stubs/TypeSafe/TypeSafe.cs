@@ -10,26 +10,25 @@ namespace TypeSafe
     public interface IResource
     {
         string Name { get; }
-        string Path { get; }
         void Unload();
     }
 
     public class Resource<T> : IResource where T : Object
     {
+        readonly string path;
         T loaded;
 
         public Resource(string name, string path)
         {
             Name = name;
-            Path = path;
+            this.path = path;
         }
 
         public string Name { get; private set; }
-        public string Path { get; private set; }
 
         public T Load()
         {
-            if (loaded == null) loaded = Resources.Load<T>(Path);
+            if (loaded == null) loaded = Resources.Load<T>(path);
             return loaded;
         }
 

@@ -14,24 +14,15 @@ namespace UnityEngine
 
         public GameObject gameObject { get { return owner; } }
         public Transform transform { get { return owner.transform; } }
-        public string tag { get { return owner.tag; } set { owner.tag = value; } }
         public override string name { get { return (object)owner == null ? "" : owner.name; } set { owner.name = value; } }
 
-        public bool CompareTag(string tag) { return owner.tag == tag; }
         public T GetComponent<T>() { return owner.GetComponent<T>(); }
-        public Component GetComponent(Type type) { return owner.GetComponent(type); }
-        public T[] GetComponents<T>() { return owner.GetComponents<T>(); }
-        public T GetComponentInChildren<T>(bool includeInactive = false) { return owner.GetComponentInChildren<T>(includeInactive); }
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return owner.GetComponentsInChildren<T>(includeInactive); }
+        public T GetComponentInChildren<T>() { return owner.GetComponentInChildren<T>(); }
+        public T[] GetComponentsInChildren<T>() { return owner.GetComponentsInChildren<T>(); }
         public T GetComponentInParent<T>() { return owner.GetComponentInParent<T>(); }
 
-        public void SendMessage(string methodName) { owner.SendMessage(methodName); }
-        public void SendMessage(string methodName, object value) { owner.SendMessage(methodName, value); }
-        public void SendMessage(string methodName, SendMessageOptions options) { owner.SendMessage(methodName, options); }
-        public void SendMessage(string methodName, object value, SendMessageOptions options) { owner.SendMessage(methodName, value, options); }
-        public void BroadcastMessage(string methodName) { owner.BroadcastMessage(methodName); }
-        public void BroadcastMessage(string methodName, object parameter) { owner.BroadcastMessage(methodName, parameter); }
-        public void BroadcastMessage(string methodName, SendMessageOptions options) { owner.BroadcastMessage(methodName, options); }
+        public void SendMessage(string methodName, object value) { owner.SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
+        public void SendMessage(string methodName, SendMessageOptions options) { owner.SendMessage(methodName, null, options); }
         public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options) { owner.BroadcastMessage(methodName, parameter, options); }
     }
 
@@ -50,8 +41,6 @@ namespace UnityEngine
                 if (this is MonoBehaviour b) b.Refresh();
             }
         }
-
-        public bool isActiveAndEnabled { get { return isEnabled && gameObject.activeInHierarchy; } }
     }
 
     /// <summary>Calls a script method by name on every script of an object (private ones too).</summary>

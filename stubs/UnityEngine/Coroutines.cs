@@ -1,19 +1,16 @@
-// Stand-in for the Unity engine (UnityEngine): coroutines and what they wait on (YieldInstruction,
-// Coroutine, WaitForSeconds on scaled time, null for the next frame, a nested IEnumerator), and the
-// scheduler that resumes them and fires Invoke calls from the frame loop.
+// Stand-in for the Unity engine (UnityEngine): coroutines and what they wait on (null for the next
+// frame, WaitForSeconds on scaled time, a nested Coroutine), and the scheduler that resumes them and
+// fires Invoke calls from the frame loop.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public class YieldInstruction { }
-
-    public sealed class Coroutine : YieldInstruction
+    public sealed class Coroutine
     {
         internal MonoBehaviour owner;
-        internal IEnumerator root;
-        internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
+        internal IEnumerator routine;
         internal bool done;
         internal object wait;
         internal int frame;
@@ -22,15 +19,10 @@ namespace UnityEngine
         internal Coroutine() { }
     }
 
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed class WaitForSeconds
     {
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
-    }
-
-    public class AsyncOperation : YieldInstruction
-    {
-        public bool isDone { get { return true; } }
     }
 
     internal static class Scheduler
@@ -55,49 +47,36 @@ namespace UnityEngine
 
         internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine)
         {
-            Coroutine co = new Coroutine { owner = owner, root = routine };
-            co.stack.Push(routine);
+            Coroutine co = new Coroutine { owner = owner, routine = routine };
             running.Add(co);
             Advance(co);
             return co;
         }
 
-        // Runs the routine to its next wait; a yielded IEnumerator runs nested in place.
+        // Runs the routine to its next wait.
         static void Advance(Coroutine co)
         {
-            while (!co.done)
+            bool more;
+            try { more = co.routine.MoveNext(); }
+            catch (Exception e)
             {
-                IEnumerator top = co.stack.Peek();
-                bool more;
-                try { more = top.MoveNext(); }
-                catch (Exception e)
-                {
-                    EngineHost.Report(e);
-                    co.done = true;
-                    return;
-                }
-                if (co.done) return;
-                if (!more)
-                {
-                    co.stack.Pop();
-                    if (co.stack.Count > 0) continue;
-                    co.done = true;
-                    // Whoever waits on this coroutine resumes at once.
-                    foreach (Coroutine waiter in running.ToArray())
-                        if (!waiter.done && waiter.wait == co) Advance(waiter);
-                    return;
-                }
-                object y = top.Current;
-                if (y is IEnumerator nested)
-                {
-                    co.stack.Push(nested);
-                    continue;
-                }
-                co.wait = y;
-                co.frame = Time.frameCount;
-                co.until = y is WaitForSeconds w ? EngineHost.clock + w.seconds : 0;
+                EngineHost.Report(e);
+                co.done = true;
                 return;
             }
+            if (co.done) return;
+            if (!more)
+            {
+                co.done = true;
+                // Whoever waits on this coroutine resumes at once.
+                foreach (Coroutine waiter in running.ToArray())
+                    if (!waiter.done && waiter.wait == co) Advance(waiter);
+                return;
+            }
+            object y = co.routine.Current;
+            co.wait = y;
+            co.frame = Time.frameCount;
+            co.until = y is WaitForSeconds w ? EngineHost.clock + w.seconds : 0;
         }
 
         internal static void Tick()
@@ -119,15 +98,16 @@ namespace UnityEngine
             running.RemoveAll(c => c.done);
         }
 
-        internal static void Stop(MonoBehaviour owner, Predicate<Coroutine> which)
+        /// <summary>Stops one coroutine of the owner, or all of them when which is null.</summary>
+        internal static void Stop(MonoBehaviour owner, Coroutine which)
         {
             foreach (Coroutine co in running)
-                if (ReferenceEquals(co.owner, owner) && which(co)) co.done = true;
+                if (ReferenceEquals(co.owner, owner) && (which == null || co == which)) co.done = true;
         }
 
         internal static void StopAll(MonoBehaviour owner, bool andInvokes)
         {
-            Stop(owner, c => true);
+            Stop(owner, null);
             if (andInvokes)
                 foreach (Invocation v in invokes)
                     if (ReferenceEquals(v.owner, owner)) v.cancelled = true;

@@ -17,7 +17,7 @@ namespace UnityEngine
         internal static readonly List<MonoBehaviour> pending = new List<MonoBehaviour>();
         internal static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
         static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
-        static readonly List<KeyValuePair<Object, double>> destroyQueue = new List<KeyValuePair<Object, double>>();
+        internal static readonly List<Object> destroyQueue = new List<Object>();
         internal static double clock, realClock;
         static double fixedAcc;
         internal static bool inFrame, flushing;
@@ -105,14 +105,13 @@ namespace UnityEngine
                 Time.deltaTime = (float)scaled;
                 Time.unscaledDeltaTime = dt;
                 Time.time = (float)clock;
-                Time.unscaledTime = Time.realtimeSinceStartup = (float)realClock;
+                Time.realtimeSinceStartup = (float)realClock;
                 RunStarts();
                 fixedAcc += scaled;
-                float fdt = Time.fixedDeltaTime;
-                while (fdt > 0 && fixedAcc >= fdt - 1e-6)
+                const float fdt = 0.02f;
+                while (fixedAcc >= fdt - 1e-6)
                 {
                     fixedAcc -= fdt;
-                    Time.fixedTime += fdt;
                     Time.deltaTime = fdt;
                     int n = behaviours.Count;
                     for (int i = 0; i < n; i++)
@@ -197,20 +196,11 @@ namespace UnityEngine
 
         // ---- destroying ----
 
-        internal static void QueueDestroy(Object obj, float delay)
-        {
-            destroyQueue.Add(new KeyValuePair<Object, double>(obj, clock + Math.Max(0f, delay)));
-        }
-
+        // Destroy waits for the end of the frame; objects destroyed meanwhile are taken in the same pass.
         static void FlushDestroys()
         {
-            for (int i = 0; i < destroyQueue.Count; i++)
-            {
-                KeyValuePair<Object, double> d = destroyQueue[i];
-                if (clock < d.Value - 1e-6) continue;
-                destroyQueue.RemoveAt(i--);
-                DestroyNow(d.Key);
-            }
+            for (int i = 0; i < destroyQueue.Count; i++) DestroyNow(destroyQueue[i]);
+            destroyQueue.Clear();
         }
 
         internal static void DestroyNow(Object obj)

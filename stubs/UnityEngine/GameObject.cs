@@ -12,7 +12,6 @@ namespace UnityEngine
         Transform tr;
 
         public string tag { get; set; } = "Untagged";
-        public int layer { get; set; }
         public Transform transform { get { return tr; } }
         public GameObject gameObject { get { return this; } }
 
@@ -70,9 +69,6 @@ namespace UnityEngine
             if (componentType == typeof(RectTransform)) UseRectTransform();
             if (typeof(Transform).IsAssignableFrom(componentType)) return tr;
             if (componentType.Namespace == "UnityEngine.UI") UseRectTransform();
-            foreach (RequireComponent r in componentType.GetCustomAttributes(typeof(RequireComponent), true))
-                foreach (Type need in new[] { r.m_Type0, r.m_Type1 })
-                    if (need != null && GetComponent(need) == null) AddComponent(need);
             Component c = Make(componentType);
             if (c is Collider col && !isAsset) TriggerWorld.colliders.Add(col);
             if (c is MonoBehaviour b)
@@ -124,16 +120,8 @@ namespace UnityEngine
             return default(T);
         }
 
-        public Component GetComponent(Type type)
-        {
-            foreach (Component c in components)
-                if (!c.destroyed && type.IsInstanceOfType(c)) return c;
-            return null;
-        }
-
-        public T[] GetComponents<T>() { return Gather<T>(false, true).ToArray(); }
-        public T GetComponentInChildren<T>(bool includeInactive = false) { return First(Gather<T>(true, includeInactive)); }
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return Gather<T>(true, includeInactive).ToArray(); }
+        public T GetComponentInChildren<T>() { return First(Gather<T>()); }
+        public T[] GetComponentsInChildren<T>() { return Gather<T>().ToArray(); }
 
         public T GetComponentInParent<T>()
         {
@@ -148,21 +136,20 @@ namespace UnityEngine
 
         static T First<T>(List<T> list) { return list.Count > 0 ? list[0] : default(T); }
 
-        // Self first, then the children depth-first; inactive objects only when asked.
-        List<T> Gather<T>(bool children, bool includeInactive)
+        // Self first, then the active children depth-first; nothing when this object is inactive.
+        List<T> Gather<T>()
         {
             List<T> list = new List<T>();
-            if (includeInactive || activeInHierarchy) Gather(list, children, includeInactive);
+            if (activeInHierarchy) Gather(list);
             return list;
         }
 
-        void Gather<T>(List<T> list, bool children, bool includeInactive)
+        void Gather<T>(List<T> list)
         {
             foreach (Component c in components)
                 if (!c.destroyed && c is T t) list.Add(t);
-            if (!children) return;
             foreach (Transform child in tr.children)
-                if (includeInactive || child.gameObject.active) child.gameObject.Gather(list, true, includeInactive);
+                if (child.gameObject.active) child.gameObject.Gather(list);
         }
 
         /// <summary>This object and everything below it, depth-first.</summary>
@@ -172,23 +159,15 @@ namespace UnityEngine
             foreach (Transform child in tr.children) child.gameObject.Collect(list);
         }
 
-        public bool CompareTag(string tag) { return this.tag == tag; }
-
         // ---- messages ----
 
         public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-        public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
-        public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
 
         public void SendMessage(string methodName, object value, SendMessageOptions options)
         {
             if (!Messages.Send(this, methodName, value) && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
         }
-
-        public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-        public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
-        public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
 
         public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
         {
@@ -203,23 +182,12 @@ namespace UnityEngine
 
         // ---- finding ----
 
-        /// <summary>An active scene object by name, or by path ("Root/Child") from a root.</summary>
+        /// <summary>An active scene object by name.</summary>
         public static GameObject Find(string name)
         {
-            string path = name.TrimStart('/');
-            int slash = path.IndexOf('/');
             foreach (GameObject go in EngineHost.objects)
-            {
-                if (go.destroyed || go.isAsset || !go.activeInHierarchy) continue;
-                if (slash < 0 ? go.name == path : (object)go.tr.parentRef == null && go.name == path.Substring(0, slash))
-                {
-                    if (slash < 0) return go;
-                    Transform t = go.tr.Find(path.Substring(slash + 1));
-                    if ((object)t != null && t.gameObject.activeInHierarchy) return t.gameObject;
-                }
-            }
+                if (!go.destroyed && !go.isAsset && go.name == name && go.activeInHierarchy) return go;
             return null;
         }
-
     }
 }

@@ -56,8 +56,7 @@ namespace UnityEngine
             return Scheduler.Start(this, routine);
         }
 
-        public void StopCoroutine(Coroutine routine) { Scheduler.Stop(this, c => c == routine); }
-        public void StopCoroutine(IEnumerator routine) { Scheduler.Stop(this, c => c.root == routine); }
+        public void StopCoroutine(Coroutine routine) { Scheduler.Stop(this, routine); }
 
         // ---- Invoke ----
 

@@ -25,8 +25,6 @@ namespace UnityEngine
             return id;
         }
 
-        public override string ToString() { return name + " (" + GetType().FullName + ")"; }
-
         static bool Dead(Object o) { return (object)o == null || o.destroyed; }
 
         public static bool operator ==(Object a, Object b)
@@ -42,29 +40,17 @@ namespace UnityEngine
 
         // ---- Instantiate ----
 
-        public static Object Instantiate(Object original) { return Clone(original, null, false, false, default, default); }
-        public static Object Instantiate(Object original, Transform parent) { return Clone(original, parent, false, false, default, default); }
-        public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace) { return Clone(original, parent, instantiateInWorldSpace, false, default, default); }
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Clone(original, null, false, true, position, rotation); }
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) { return Clone(original, parent, false, true, position, rotation); }
-        public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
-        public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Instantiate((Object)original, parent); }
-        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object { return (T)Instantiate((Object)original, parent, worldPositionStays); }
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Instantiate((Object)original, position, rotation); }
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object { return (T)Instantiate((Object)original, position, rotation, parent); }
+        public static Object Instantiate(Object original) { return Clone(original, false, default, default); }
+        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Clone(original, true, position, rotation); }
+        public static T Instantiate<T>(T original) where T : Object { return (T)Clone(original, false, default, default); }
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Clone(original, true, position, rotation); }
 
-        static Object Clone(Object original, Transform parent, bool worldStays, bool posed, Vector3 position, Quaternion rotation)
+        // Clones the whole GameObject tree of a GameObject or Component (the only things the scripts instantiate).
+        static Object Clone(Object original, bool posed, Vector3 position, Quaternion rotation)
         {
             if (Dead(original)) throw new ArgumentException("The Object you want to instantiate is null.");
-            GameObject source = original as GameObject ?? (original as Component)?.gameObject;
+            GameObject source = original as GameObject ?? ((Component)original).gameObject;
             Dictionary<object, object> map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
-            if (source == null)
-            {
-                Object copy = (Object)Create(original.GetType());
-                CopyFields(original, copy, map);
-                copy.name = original.name + "(Clone)";
-                return copy;
-            }
             EngineHost.deferDepth++;
             try
             {
@@ -72,17 +58,10 @@ namespace UnityEngine
                 GameObject clone = CloneTree(source, map, from);
                 foreach (Component c in from) CopyFields(c, map[c], map);
                 clone.name = source.name + "(Clone)";
-                Transform t = clone.transform, s = source.transform;
-                if ((object)parent != null) t.SetParent(parent, false);
                 if (posed)
                 {
-                    t.position = position;
-                    t.rotation = rotation;
-                }
-                else if ((object)parent != null && worldStays)
-                {
-                    t.position = s.position;
-                    t.rotation = s.rotation;
+                    clone.transform.position = position;
+                    clone.transform.rotation = rotation;
                 }
                 return (Object)map[original];
             }
@@ -94,7 +73,6 @@ namespace UnityEngine
             GameObject go = new GameObject(source.name);
             if (source.transform is RectTransform) go.UseRectTransform();
             go.tag = source.tag;
-            go.layer = source.layer;
             go.active = source.active;
             map[source] = go;
             map[source.transform] = go.transform;
@@ -142,15 +120,14 @@ namespace UnityEngine
                 return true;
             }
             Type t = v.GetType();
-            for (Type b = t; b != null; b = b.BaseType)
-                if (b.Name.StartsWith("UnityEvent"))
-                {
-                    // Listeners added at run time are not copied; public or [SerializeField] fields
-                    // (persistent calls) are, their targets remapped.
-                    copy = Activator.CreateInstance(t);
-                    CopyFields(v, copy, map, true);
-                    return true;
-                }
+            if (v is Events.UnityEvent)
+            {
+                // Listeners added at run time are not copied; public or [SerializeField] fields
+                // (persistent calls) are, their targets remapped.
+                copy = Activator.CreateInstance(t);
+                CopyFields(v, copy, map, true);
+                return true;
+            }
             if (t.IsValueType) return true;
             if (map.TryGetValue(v, out object done))
             {
@@ -184,11 +161,9 @@ namespace UnityEngine
 
         // ---- Destroy ----
 
-        public static void Destroy(Object obj) { Destroy(obj, 0f); }
-
-        public static void Destroy(Object obj, float t)
+        public static void Destroy(Object obj)
         {
-            if (!Dead(obj)) EngineHost.QueueDestroy(obj, t);
+            if (!Dead(obj)) EngineHost.destroyQueue.Add(obj);
         }
 
         public static void DontDestroyOnLoad(Object target)
@@ -199,32 +174,22 @@ namespace UnityEngine
 
         // ---- Find ----
 
-        public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
-
-        public static Object FindObjectOfType(Type type)
+        public static T FindObjectOfType<T>() where T : Object
         {
-            Object[] all = FindObjectsOfType(type);
+            T[] all = FindObjectsOfType<T>();
             return all.Length > 0 ? all[0] : null;
         }
 
+        /// <summary>Active scene objects (GameObjects or their components) of the type, in creation order.</summary>
         public static T[] FindObjectsOfType<T>() where T : Object
         {
-            Object[] all = FindObjectsOfType(typeof(T));
-            T[] result = new T[all.Length];
-            Array.Copy(all, result, all.Length);
-            return result;
-        }
-
-        /// <summary>Active scene objects (GameObjects or their components) of the type, in creation order.</summary>
-        public static Object[] FindObjectsOfType(Type type)
-        {
-            List<Object> found = new List<Object>();
+            List<T> found = new List<T>();
             foreach (GameObject go in EngineHost.objects)
             {
                 if (go.destroyed || go.isAsset || !go.activeInHierarchy) continue;
-                if (type.IsInstanceOfType(go)) found.Add(go);
+                if (go is T g) found.Add(g);
                 foreach (Component c in go.components)
-                    if (!c.destroyed && type.IsInstanceOfType(c)) found.Add(c);
+                    if (!c.destroyed && c is T t) found.Add(t);
             }
             return found.ToArray();
         }

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine): colliders and trigger physics, plainly. Each fixed step,
 // two enabled colliders on active objects, one of them a trigger, whose world boxes start to overlap
-// send OnTriggerEnter(the other collider) to both objects; OnTriggerExit when they part.
+// send OnTriggerEnter(the other collider) to both objects.
 using System;
 using System.Collections.Generic;
 
@@ -41,7 +41,7 @@ namespace UnityEngine
     internal static class TriggerWorld
     {
         internal static readonly List<Collider> colliders = new List<Collider>();
-        static Dictionary<long, (Collider, Collider)> touching = new Dictionary<long, (Collider, Collider)>();
+        static HashSet<long> touching = new HashSet<long>();
 
         internal static void Clear()
         {
@@ -70,7 +70,7 @@ namespace UnityEngine
             int[] order = new int[n];
             for (int i = 0; i < n; i++) order[i] = i;
             Array.Sort(order, (p, q) => At(min[p], axis).CompareTo(At(min[q], axis)));
-            Dictionary<long, (Collider, Collider)> now = new Dictionary<long, (Collider, Collider)>();
+            HashSet<long> now = new HashSet<long>();
             List<(Collider, Collider)> enters = new List<(Collider, Collider)>();
             for (int oi = 0; oi < n; oi++)
             {
@@ -83,16 +83,15 @@ namespace UnityEngine
                     if (!Overlap(min[i], max[i], min[j], max[j])) continue;
                     int ia = a.GetInstanceID(), ib = b.GetInstanceID();
                     long key = ia < ib ? ((long)ia << 32) | (uint)ib : ((long)ib << 32) | (uint)ia;
-                    now[key] = (a, b);
-                    if (!touching.ContainsKey(key)) enters.Add((a, b));
+                    if (now.Add(key) && !touching.Contains(key)) enters.Add((a, b));
                 }
             }
-            List<(Collider, Collider)> exits = new List<(Collider, Collider)>();
-            foreach (KeyValuePair<long, (Collider, Collider)> p in touching)
-                if (!now.ContainsKey(p.Key) && Live(p.Value.Item1) && Live(p.Value.Item2)) exits.Add(p.Value);
             touching = now;
-            foreach ((Collider a, Collider b) in enters) Tell("OnTriggerEnter", a, b);
-            foreach ((Collider a, Collider b) in exits) Tell("OnTriggerExit", a, b);
+            foreach ((Collider a, Collider b) in enters)
+            {
+                if (Live(a) && Live(b)) Messages.Send(a.gameObject, "OnTriggerEnter", b);
+                if (Live(a) && Live(b)) Messages.Send(b.gameObject, "OnTriggerEnter", a);
+            }
         }
 
         static float At(Vector3 v, int a) { return a == 0 ? v.x : a == 1 ? v.y : v.z; }
@@ -100,12 +99,6 @@ namespace UnityEngine
         static bool Overlap(Vector3 amin, Vector3 amax, Vector3 bmin, Vector3 bmax)
         {
             return amin.x <= bmax.x && bmin.x <= amax.x && amin.y <= bmax.y && bmin.y <= amax.y && amin.z <= bmax.z && bmin.z <= amax.z;
-        }
-
-        static void Tell(string message, Collider a, Collider b)
-        {
-            if (Live(a) && Live(b)) Messages.Send(a.gameObject, message, b);
-            if (Live(a) && Live(b)) Messages.Send(b.gameObject, message, a);
         }
     }
 }

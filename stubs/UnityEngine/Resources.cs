@@ -20,13 +20,7 @@ namespace UnityEngine
         public static Object Load(string path, Type systemTypeInstance)
         {
             path = (path ?? "").Replace('\\', '/');
-            if (EngineHost.assets.TryGetValue(path, out Object a) && a)
-            {
-                if (systemTypeInstance.IsInstanceOfType(a)) return a;
-                // A component type asked of a registered prefab gives that component of it.
-                if (a is GameObject go && typeof(Component).IsAssignableFrom(systemTypeInstance)) return go.GetComponent(systemTypeInstance);
-                return null;
-            }
+            if (EngineHost.assets.TryGetValue(path, out Object a) && a) return systemTypeInstance.IsInstanceOfType(a) ? a : null;
             return systemTypeInstance.IsAssignableFrom(typeof(TextAsset)) ? LoadText(path) : null;
         }
 
@@ -48,7 +42,7 @@ namespace UnityEngine
             return null;
         }
 
-        public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation(); }
+        public static void UnloadUnusedAssets() { }
 
         public static void UnloadAsset(Object assetToUnload) { }
     }

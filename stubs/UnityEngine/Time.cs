@@ -10,11 +10,8 @@ namespace UnityEngine
         /// <summary>Scaled seconds since the start (advanced by the frame loop).</summary>
         public static float time { get; internal set; }
         public static float deltaTime { get; internal set; }
-        public static float unscaledTime { get; internal set; }
         public static float unscaledDeltaTime { get; internal set; }
         public static float realtimeSinceStartup { get; internal set; }
-        public static float fixedTime { get; internal set; }
-        public static float fixedDeltaTime { get; set; } = 0.02f;
         public static int frameCount { get; internal set; }
 
         /// <summary>Speed of scaled time; 0 pauses it. Negative values are refused as zero.</summary>
@@ -22,8 +19,7 @@ namespace UnityEngine
 
         internal static void Reset()
         {
-            time = deltaTime = unscaledTime = unscaledDeltaTime = realtimeSinceStartup = fixedTime = 0f;
-            fixedDeltaTime = 0.02f;
+            time = deltaTime = unscaledDeltaTime = realtimeSinceStartup = 0f;
             frameCount = 0;
             scale = 1f;
         }

@@ -1,14 +1,13 @@
 // Stand-in for the Unity engine (UnityEngine): Transform and RectTransform, the scene tree with local
 // position/rotation/scale composed through the parents into world values.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
     public enum Space { World = 0, Self = 1 }
 
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         [NonSerialized] internal Transform parentRef;
         [NonSerialized] internal readonly List<Transform> children = new List<Transform>();
@@ -23,16 +22,6 @@ namespace UnityEngine
         public Transform parent { get { return parentRef; } set { SetParent(value); } }
         public int childCount { get { return children.Count; } }
         public Transform GetChild(int index) { return children[index]; }
-
-        public Transform root
-        {
-            get
-            {
-                Transform t = this;
-                while ((object)t.parentRef != null) t = t.parentRef;
-                return t;
-            }
-        }
 
         public void SetParent(Transform p) { SetParent(p, true); }
 
@@ -72,21 +61,13 @@ namespace UnityEngine
             p.children.Add(this);
         }
 
+        /// <summary>The direct child of that name.</summary>
         public Transform Find(string n)
         {
-            Transform t = this;
-            foreach (string part in n.Split('/'))
-            {
-                Transform next = null;
-                foreach (Transform c in t.children)
-                    if (c.name == part) { next = c; break; }
-                if (next == null) return null;
-                t = next;
-            }
-            return t;
+            foreach (Transform c in children)
+                if (c.name == n) return c;
+            return null;
         }
-
-        public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 
         // ---- local and world values ----
 
@@ -111,8 +92,6 @@ namespace UnityEngine
         public Vector3 lossyScale { get { return (object)parentRef == null ? localScl : Vector3.Scale(parentRef.lossyScale, localScl); } }
 
         public Vector3 forward { get { return rotation * Vector3.forward; } }
-        public Vector3 right { get { return rotation * Vector3.right; } }
-        public Vector3 up { get { return rotation * Vector3.up; } }
 
         public Vector3 TransformPoint(Vector3 p)
         {
@@ -126,8 +105,6 @@ namespace UnityEngine
             return Divide(Quaternion.Inverse(localRot) * (local - localPos), localScl);
         }
 
-        public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
-
         static Vector3 Divide(Vector3 a, Vector3 b)
         {
             return new Vector3(b.x == 0 ? 0 : a.x / b.x, b.y == 0 ? 0 : a.y / b.y, b.z == 0 ? 0 : a.z / b.z);
@@ -137,7 +114,7 @@ namespace UnityEngine
 
         public void Translate(Vector3 translation, Space relativeTo = Space.Self)
         {
-            position += relativeTo == Space.World ? translation : TransformDirection(translation);
+            position += relativeTo == Space.World ? translation : rotation * translation;
         }
 
         public void Rotate(Vector3 eulers, Space relativeTo = Space.Self)

@@ -1,27 +1,19 @@
-// Stand-in for the Unity engine (UnityEngine.Events): UnityAction delegates and UnityEvent, a list of
-// listeners called in the order they were added, after the persistent (saved) calls.
+// Stand-in for the Unity engine (UnityEngine.Events): UnityAction delegates and UnityEvent, the
+// persistent (saved) calls followed by the listeners added at run time, in the order they were added.
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 
 namespace UnityEngine.Events
 {
     public delegate void UnityAction();
 
-    /// <summary>Base of every UnityEvent (the engine gives a cloned component a fresh, empty event).</summary>
-    public abstract class UnityEventBase
+    /// <summary>Instantiate gives a cloned component a fresh event holding only the persistent calls.</summary>
+    [Serializable]
+    public class UnityEvent
     {
-        internal readonly List<Delegate> listeners = new List<Delegate>();
-
-        public void RemoveAllListeners() { listeners.Clear(); }
-
-        protected void Add(Delegate d) { if (d != null) listeners.Add(d); }
-        protected void Remove(Delegate d) { listeners.Remove(d); }
-
-        // A copy, so a listener may add or remove listeners while the event runs.
-        protected Delegate[] Snapshot() { return listeners.ToArray(); }
-
-        /// <summary>A call saved with the scene or prefab (target and method name), kept by Instantiate with
-        /// its target remapped; RemoveAllListeners leaves it.</summary>
+        /// <summary>A call saved with the scene or prefab (target and method name), kept by Instantiate
+        /// with its target remapped.</summary>
         [Serializable]
         public class PersistentCall
         {
@@ -29,31 +21,23 @@ namespace UnityEngine.Events
             public string methodName;
         }
 
+        [NonSerialized] readonly List<UnityAction> listeners = new List<UnityAction>();
         [SerializeField] internal List<PersistentCall> persistentCalls = new List<PersistentCall>();
 
-        // Saved calls run first, as in Unity; a destroyed target is skipped.
-        protected void InvokePersistent()
+        public void AddListener(UnityAction call) { if (call != null) listeners.Add(call); }
+
+        // Saved calls run first (a destroyed target is skipped); a copy of the listeners lets a listener
+        // add more while the event runs.
+        public void Invoke()
         {
             foreach (PersistentCall c in persistentCalls.ToArray())
             {
                 if (c.target == null) continue;
-                System.Reflection.MethodInfo m = c.target.GetType().GetMethod(c.methodName,
-                    System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+                MethodInfo m = c.target.GetType().GetMethod(c.methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic,
+                    null, Type.EmptyTypes, null);
                 ((UnityAction)Delegate.CreateDelegate(typeof(UnityAction), c.target, m))();
             }
-        }
-    }
-
-    [Serializable]
-    public class UnityEvent : UnityEventBase
-    {
-        public void AddListener(UnityAction call) { Add(call); }
-        public void RemoveListener(UnityAction call) { Remove(call); }
-
-        public void Invoke()
-        {
-            InvokePersistent();
-            foreach (Delegate d in Snapshot()) ((UnityAction)d)();
+            foreach (UnityAction a in listeners.ToArray()) a();
         }
     }
 }
@@ -66,7 +50,7 @@ namespace UnityEditor.Events
     {
         public static void AddPersistentListener(UnityEngine.Events.UnityEvent unityEvent, UnityEngine.Events.UnityAction call)
         {
-            unityEvent.persistentCalls.Add(new UnityEngine.Events.UnityEventBase.PersistentCall { target = (UnityEngine.Object)call.Target, methodName = call.Method.Name });
+            unityEvent.persistentCalls.Add(new UnityEngine.Events.UnityEvent.PersistentCall { target = (UnityEngine.Object)call.Target, methodName = call.Method.Name });
         }
     }
 }
