@@ -14,6 +14,8 @@ public static class CoverScene
     {
         EngineHost.RegisterScene("Cover", Build);
         EngineHost.RegisterAsset("DailyBonusCanvas", EngineHost.AsAsset(BuildDailyBonusCanvas).gameObject);
+        // The reward mark of the tiles that give a prop (levelItem.SetRewardImage).
+        EngineHost.RegisterAsset("scene4", MakeSprite(64, 64));
     }
 
     static GameObject Node(string _name, Transform _parent)

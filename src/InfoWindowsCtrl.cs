@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// The message window: AddInfo shows a message for showTime seconds, a newer one replacing it.
-/// The scene's window sets single in Awake; with none, the message only goes to the log.
+/// The scene's window sets single in Awake.
 /// </summary>
 public class InfoWindowsCtrl : MonoBehaviour
 {
@@ -36,10 +36,6 @@ public class InfoWindowsCtrl : MonoBehaviour
     public static void AddInfo(GameObject _sender, string _info)
     {
         Debug.Log(_info);
-        if (single == null)
-        {
-            return;
-        }
         single.infoText.text = _info;
         single.window.SetActive(true);
         single.leftTime = single.showTime;

@@ -44,7 +44,7 @@ public class LevelAndScenePanel : MonoBehaviour
             }
             else
             {
-
+                levelItems[i].SetSelected(false);
             }
         }
     }

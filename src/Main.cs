@@ -44,6 +44,7 @@ public class Main : MonoBehaviour
         decorateItemsData = Read<List<GDEDecorateItemData>>(_root, "items");
     }
 
+    // A field the file leaves out keeps its class default.
     static T Read<T>(JsonElement _root, string _name)
     {
         return _root.GetProperty(_name).Deserialize<T>(new JsonSerializerOptions { IncludeFields = true });

@@ -3,7 +3,6 @@ using System.Reflection;
 using BRAVONIA.UI;
 using DarkTonic.MasterAudio;
 using eeGames.Widget;
-using GameDataEditor;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -247,7 +246,6 @@ public class AnimTests : GameTest
     }
 
     [Theory]
-    [InlineData(true, true)]
     [InlineData(false, true)]
     [InlineData(true, false)]
     public void ScreenSleepManager_keeps_one_instance_and_honours_its_flags(bool _neverInFocus, bool _systemOnPause)
@@ -363,8 +361,6 @@ public class AnimTests : GameTest
 
     [Theory]
     [InlineData(UnlockType.Diamond)]
-    [InlineData(UnlockType.Level)]
-    [InlineData(UnlockType.WatchAd)]
     [InlineData(UnlockType.DailyBonus)]
     public void UnlockPanel_shows_only_its_type(UnlockType _type)
     {

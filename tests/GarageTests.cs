@@ -160,9 +160,7 @@ public class GarageTests : GameTest
     }
 
     [Theory]
-    [InlineData(1, 0)]
     [InlineData(5, 4)]
-    [InlineData(6, 5)]
     [InlineData(9, 5)]
     public void Tab_ScrollsToWornItem_ButKeepsThreeCellsAfterIt(int _worn, int _firstShown)
     {

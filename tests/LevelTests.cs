@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using DarkTonic.MasterAudio;
 using eeGames.Widget;
@@ -211,10 +212,10 @@ public class LevelTests : GameTest
         ZallalinSDK.videoReady = _video;
         rule.player.nowBlood = 30;
         EngineHost.Step();
-        Assert.True(rule.gameUI.hurtEffect.show);
+        Assert.True(rule.gameUI.hurtEffect.image.gameObject.activeSelf);
         rule.player.nowBlood = -10;  // a painted block may still heal 5 this frame
         EngineHost.Step();
-        Assert.False(rule.gameUI.hurtEffect.show);
+        Assert.False(rule.gameUI.hurtEffect.image.gameObject.activeSelf);
         Assert.Equal("Camera_PlayerDie", rule.smoothFollow.nowFollowData.name);
         Assert.False(rule.player.GetComponent<CharactorInput>().autoRun);
         EngineHost.Run(1.6f);
@@ -265,9 +266,11 @@ public class LevelTests : GameTest
         EngineHost.Step();
         DoorCenter door = UnityEngine.Object.FindObjectOfType<DoorCenter>();
         Assert.True(door.transform.position.z > rule.player.transform.position.z);
-        Assert.False(rule.painter.throwProbs);
 
+        // Past the painter's next jump and throw time: the door has stopped both.
         RunUntil(() => rule.gameState == GameState.Win, 5);
+        Assert.Null(GameObject.Find("MagicCube(Clone)"));
+        Assert.True(rule.painter.GetComponent<CharactorControl>().isGrounded);
         RunUntil(() => rule.gameUI.winPanel.activeSelf, 6);
         Assert.Equal(0, Time.timeScale);
         Assert.Equal(4, Main.Sington().GetUserData().nowlevel);
@@ -288,7 +291,7 @@ public class LevelTests : GameTest
 
         // A second notice does nothing; a second three-star result gives no second diamond.
         NotificationCenter.DefaultCenter.PostNotification(null, "MissionComplete");
-        Assert.Equal(4, Main.Sington().GetUserData().nowlevel);
+        Assert.Single(MasterAudio.SoundsPlayed, "LevelComplete");
         rule.ShowLevelCompleteUI();
         Assert.Equal(diamonds + 1, Main.Sington().GetUserData().nowDiamond);
         Assert.Equal(0, EngineHost.ErrorCount);
@@ -300,12 +303,14 @@ public class LevelTests : GameTest
     public void SetLevel_AdvancesOrPicksARandomLevelPast40(int _from, int _min, int _max)
     {
         GameRule rule = Load();
-        for (int i = 0; i < 20; i++)
+        HashSet<int> levels = new HashSet<int>();
+        for (int i = 0; i < 1000; i++)
         {
             Main.Sington().GetUserData().nowlevel = _from;
             rule.SetLevel();
-            Assert.InRange(Main.Sington().GetUserData().nowlevel, _min, _max);
+            levels.Add(Main.Sington().GetUserData().nowlevel);
         }
+        Assert.Equal(Enumerable.Range(_min, _max - _min + 1), levels.OrderBy(l => l));
         Assert.True(Main.Sington().GetNowLevelData(_min).isunlcok);
     }
 
@@ -365,8 +370,9 @@ public class LevelTests : GameTest
     public void TestPanel_ShowsTimeLevelAndJumpWaitTime()
     {
         Play(11);
+        EngineHost.Run(1f);
         Text info = UnityEngine.Object.FindObjectOfType<TestPanel>().gameInfo;
-        Assert.Contains("Time:00:39", info.text);
+        Assert.Contains("Time:00:38", info.text);
         Assert.Contains("NowLevel:11", info.text);
         Assert.Contains("JumpWaitTime:2.5", info.text);
     }

@@ -43,6 +43,7 @@ public class MenuTests : GameTest
         Assert.Equal("40", _tiles[39].levelText.text);
         Assert.Equal(_tiles[0].spritehead, _tiles[0].levelBg.sprite);
         Assert.Equal(-1, _tiles[39].levelBg.transform.localScale.x);
+        Assert.True(_tiles[4].doubleImage.gameObject.activeSelf && _tiles[2].reward.sprite != null);
         Click("Level_5");
         Assert.Equal(5, Main.Sington().GetUserData().nowlevel);
         Assert.True(GameObject.Find("Go").activeSelf);

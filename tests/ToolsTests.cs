@@ -83,16 +83,17 @@ public class ToolsTests : GameTest
     public void TransformInfo_save_and_load()
     {
         Transform parent = Make.Obj("Parent");
+        parent.position = new Vector3(5, 0, 0);
         Transform item = Make.Obj("Item", parent);
         item.localPosition = new Vector3(1, 2, 3);
         item.localScale = new Vector3(2, 2, 2);
         TransformInfo world = new TransformInfo(), local = new TransformInfo();
         world.SaveInfo(item);
         local.SaveInfo(item, true, false);
-        parent.position = new Vector3(5, 0, 0);
+        parent.position = new Vector3(2, 0, 0);
         item.localScale = Vector3.one;
         world.LoadInfo(item);
-        Make.Near(new Vector3(-4, 2, 3), item.localPosition);
+        Make.Near(new Vector3(4, 2, 3), item.localPosition);
         Make.Near(Vector3.one, item.localScale);
         local.LoadInfo(item);
         Make.Near(new Vector3(1, 2, 3), item.localPosition);

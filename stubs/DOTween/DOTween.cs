@@ -1,5 +1,5 @@
 // Stand-in for DOTween (DG.Tweening, DG.Tweening.Core): tweens that really move a value over frames.
-// A hidden DontDestroyOnLoad object "[DOTween]" (made on demand) advances every tween each frame on
+// A hidden DontDestroyOnLoad object "Tweens" (made on demand) advances every tween each frame on
 // Time.deltaTime, or Time.unscaledDeltaTime after SetUpdate(true); DOVirtual.DelayedCall ignores the
 // time scale unless told not to. Destroying that object (EngineHost.Reset) drops every tween; a tween
 // whose target Object is destroyed is killed silently. Default ease OutQuad. Called members only.
@@ -92,7 +92,7 @@ namespace DG.Tweening
     }
 
     /// <summary>Tweens one value of type T from its value at start (after the delay) to the end value.</summary>
-    internal sealed class TweenerCore<T> : Tween
+    internal sealed class ValueTween<T> : Tween
     {
         internal Func<T> getter;
         internal Action<T> setter;
@@ -116,7 +116,7 @@ namespace DG.Tweening
         }
     }
 
-    /// <summary>Advances every tween once a frame (lives on the hidden "[DOTween]" object).</summary>
+    /// <summary>Advances every tween once a frame (lives on the hidden "Tweens" object).</summary>
     public class DOTweenTicker : MonoBehaviour
     {
         void Update() { DOTween.Advance(); }
@@ -136,17 +136,17 @@ namespace DG.Tweening
             tweens.RemoveAll(t => t.killed);
         }
 
-        internal static TweenerCore<T> Make<T>(object target, Func<T> getter, Action<T> setter, T endValue, float duration,
+        internal static ValueTween<T> Make<T>(object target, Func<T> getter, Action<T> setter, T endValue, float duration,
             Func<T, T, float, T> lerp, Func<T, T, T> add, Func<T, T, T> sub)
         {
             if (ticker == null)
             {
                 tweens.Clear();
-                GameObject go = new GameObject("[DOTween]");
+                GameObject go = new GameObject("Tweens");
                 Object.DontDestroyOnLoad(go);
                 ticker = go.AddComponent<DOTweenTicker>();
             }
-            var t = new TweenerCore<T> { target = target, getter = getter, setter = setter, endValue = endValue,
+            var t = new ValueTween<T> { target = target, getter = getter, setter = setter, endValue = endValue,
                 duration = duration, lerp = lerp, add = add, sub = sub };
             tweens.Add(t);
             return t;
@@ -157,7 +157,7 @@ namespace DG.Tweening
             return Make(target, getter, setter, endValue, duration, (a, b, e) => a + (b - a) * e, (a, b) => a + b, (a, b) => a - b);
         }
 
-        internal static TweenerCore<Vector3> VectorTween(object target, Func<Vector3> getter, Action<Vector3> setter, Vector3 endValue, float duration)
+        internal static ValueTween<Vector3> VectorTween(object target, Func<Vector3> getter, Action<Vector3> setter, Vector3 endValue, float duration)
         {
             return Make(target, getter, setter, endValue, duration, (a, b, e) => a + (b - a) * e, (a, b) => a + b, (a, b) => a - b);
         }
@@ -186,8 +186,9 @@ namespace DG.Tweening
         }
     }
 
-    /// <summary>The chained settings; each returns the tween it was given.</summary>
-    public static class TweenSettingsExtensions
+    /// <summary>The chained settings (each returns the tween it was given) and the DO... shortcuts called
+    /// on Transform, Graphic (Image), Image and CanvasGroup.</summary>
+    public static class TweenExtensions
     {
         public static T SetUpdate<T>(this T t, bool isIndependentUpdate) where T : Tween { t.unscaled = isIndependentUpdate; return t; }
         public static T SetEase<T>(this T t, Ease ease) where T : Tween { t.ease = ease; return t; }
@@ -202,11 +203,7 @@ namespace DG.Tweening
         public static T SetTarget<T>(this T t, object target) where T : Tween { t.target = target; return t; }
         public static T OnUpdate<T>(this T t, Action action) where T : Tween { t.onUpdate = action; return t; }
         public static T OnComplete<T>(this T t, Action action) where T : Tween { t.onComplete = action; return t; }
-    }
 
-    /// <summary>The shortcuts called on Transform, Graphic (Image), Image and CanvasGroup.</summary>
-    public static class ShortcutExtensions
-    {
         public static Tween DOMove(this Transform tr, Vector3 endValue, float duration)
         {
             return DOTween.VectorTween(tr, () => tr.position, v => tr.position = v, endValue, duration);

@@ -21,7 +21,7 @@ namespace DarkTonic.MasterAudio
             {
                 if (instance == null)
                 {
-                    GameObject go = new GameObject("[MasterAudio]");
+                    GameObject go = new GameObject("MasterAudio");
                     DontDestroyOnLoad(go);
                     instance = go.AddComponent<MasterAudio>();
                 }

@@ -117,7 +117,7 @@ namespace UnityEngine
         {
             if (EngineHost.FindMethod(owner.GetType(), name) == null)
             {
-                Debug.LogError("Trying to Invoke method: " + owner.GetType().Name + "." + name + " couldn't be called.");
+                Debug.LogError("Invoke: no method " + owner.GetType().Name + "." + name);
                 return;
             }
             invokes.Add(new Invocation { owner = owner, name = name, at = EngineHost.clock + time, frame = Time.frameCount });

@@ -167,7 +167,7 @@ namespace UnityEngine
         {
             if (!HasScene(name))
             {
-                Debug.LogError("Scene '" + name + "' couldn't be loaded because it has not been added to the build settings.");
+                Debug.LogError("LoadScene: no scene " + name);
                 return;
             }
             sceneToLoad = name;
@@ -208,7 +208,7 @@ namespace UnityEngine
             if ((object)obj == null || obj.destroyed) return;
             if (obj.isAsset)
             {
-                Debug.LogError("Destroying assets is not permitted to avoid data loss.");
+                Debug.LogError("Destroy of an asset refused");
                 return;
             }
             if (obj is GameObject go)
@@ -224,15 +224,13 @@ namespace UnityEngine
                     foreach (Component c in g.components) c.destroyed = true;
                 }
             }
-            else if (obj is Transform)
-                Debug.LogError("Can't destroy Transform component of '" + obj.name + "'.");
-            else if (obj is Component comp)
+            else
             {
+                Component comp = (Component)obj;
                 Retire(comp);
                 comp.gameObject.components.Remove(comp);
                 comp.destroyed = true;
             }
-            else obj.destroyed = true;
         }
 
         static void Retire(Component c)
@@ -265,21 +263,15 @@ namespace UnityEngine
         static Action Hook(MonoBehaviour b, string name)
         {
             MethodInfo m = FindMethod(b.GetType(), name);
-            if (m == null) return null;
-            if (m.ReturnType == typeof(void)) return (Action)Delegate.CreateDelegate(typeof(Action), b, m);
-            return () => m.Invoke(b, null);
+            return m == null ? null : (Action)Delegate.CreateDelegate(typeof(Action), b, m);
         }
 
-        /// <summary>Calls a lifecycle method if the script has one; a returned IEnumerator runs as a coroutine.</summary>
+        /// <summary>Calls a lifecycle method if the script has one.</summary>
         internal static void CallMethod(MonoBehaviour b, string name)
         {
             MethodInfo m = FindMethod(b.GetType(), name);
             if (m == null) return;
-            try
-            {
-                object r = m.Invoke(b, null);
-                if (r is System.Collections.IEnumerator e) b.StartCoroutine(e);
-            }
+            try { m.Invoke(b, null); }
             catch (Exception e) { Report(e); }
         }
 

@@ -66,9 +66,8 @@ namespace UnityEngine
 
         public Component AddComponent(Type componentType)
         {
-            if (componentType == typeof(RectTransform)) UseRectTransform();
+            if (componentType == typeof(RectTransform) || componentType.Namespace == "UnityEngine.UI") UseRectTransform();
             if (typeof(Transform).IsAssignableFrom(componentType)) return tr;
-            if (componentType.Namespace == "UnityEngine.UI") UseRectTransform();
             Component c = Make(componentType);
             if (c is Collider col && !isAsset) TriggerWorld.colliders.Add(col);
             if (c is MonoBehaviour b)
@@ -166,7 +165,7 @@ namespace UnityEngine
         public void SendMessage(string methodName, object value, SendMessageOptions options)
         {
             if (!Messages.Send(this, methodName, value) && options == SendMessageOptions.RequireReceiver)
-                Debug.LogError("SendMessage " + methodName + " has no receiver!");
+                Debug.LogError("SendMessage " + methodName + ": no receiver");
         }
 
         public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
@@ -177,7 +176,7 @@ namespace UnityEngine
             foreach (GameObject go in tree)
                 if (go.activeInHierarchy) any |= Messages.Send(go, methodName, parameter);
             if (!any && options == SendMessageOptions.RequireReceiver)
-                Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
+                Debug.LogError("BroadcastMessage " + methodName + ": no receiver");
         }
 
         // ---- finding ----

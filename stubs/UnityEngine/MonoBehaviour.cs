@@ -50,7 +50,7 @@ namespace UnityEngine
             if (routine == null) throw new NullReferenceException("routine is null");
             if (!gameObject.activeInHierarchy || isAsset)
             {
-                Debug.LogError("Coroutine couldn't be started because the the game object '" + name + "' is inactive!");
+                Debug.LogError("StartCoroutine on inactive " + name);
                 return null;
             }
             return Scheduler.Start(this, routine);

@@ -48,7 +48,7 @@ namespace UnityEngine
         // Clones the whole GameObject tree of a GameObject or Component (the only things the scripts instantiate).
         static Object Clone(Object original, bool posed, Vector3 position, Quaternion rotation)
         {
-            if (Dead(original)) throw new ArgumentException("The Object you want to instantiate is null.");
+            if (Dead(original)) throw new ArgumentException("Instantiate of a null object");
             GameObject source = original as GameObject ?? ((Component)original).gameObject;
             Dictionary<object, object> map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
             EngineHost.deferDepth++;
@@ -123,7 +123,7 @@ namespace UnityEngine
             if (v is Events.UnityEvent)
             {
                 // Listeners added at run time are not copied; public or [SerializeField] fields
-                // (persistent calls) are, their targets remapped.
+                // (saved calls) are, their targets remapped.
                 copy = Activator.CreateInstance(t);
                 CopyFields(v, copy, map, true);
                 return true;

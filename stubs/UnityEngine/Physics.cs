@@ -6,15 +6,21 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public class Collider : Component
+    public abstract class Collider : Component
     {
         public bool enabled { get; set; } = true;
         public bool isTrigger { get; set; }
 
         /// <summary>The axis-aligned world box holding the collider.</summary>
-        internal virtual void WorldBox(out Vector3 min, out Vector3 max) { Box(Vector3.zero, Vector3.one, out min, out max); }
+        internal abstract void WorldBox(out Vector3 min, out Vector3 max);
+    }
 
-        protected void Box(Vector3 center, Vector3 size, out Vector3 min, out Vector3 max)
+    public class BoxCollider : Collider
+    {
+        public Vector3 center { get; set; }
+        public Vector3 size { get; set; } = Vector3.one;
+
+        internal override void WorldBox(out Vector3 min, out Vector3 max)
         {
             Transform t = transform;
             Vector3 c = t.TransformPoint(center);
@@ -28,14 +34,6 @@ namespace UnityEngine
             min = c - e;
             max = c + e;
         }
-    }
-
-    public class BoxCollider : Collider
-    {
-        public Vector3 center { get; set; }
-        public Vector3 size { get; set; } = Vector3.one;
-
-        internal override void WorldBox(out Vector3 min, out Vector3 max) { Box(center, size, out min, out max); }
     }
 
     internal static class TriggerWorld

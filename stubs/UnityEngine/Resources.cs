@@ -8,7 +8,6 @@ namespace UnityEngine
 {
     public static class Resources
     {
-        static readonly string[] textKinds = { ".txt", ".json", ".bytes", ".xml", ".csv", ".yaml", ".html", ".htm" };
         static readonly Dictionary<string, TextAsset> texts = new Dictionary<string, TextAsset>();
 
         internal static void Clear() { texts.Clear(); }
@@ -19,7 +18,6 @@ namespace UnityEngine
 
         public static Object Load(string path, Type systemTypeInstance)
         {
-            path = (path ?? "").Replace('\\', '/');
             if (EngineHost.assets.TryGetValue(path, out Object a) && a) return systemTypeInstance.IsInstanceOfType(a) ? a : null;
             return systemTypeInstance.IsAssignableFrom(typeof(TextAsset)) ? LoadText(path) : null;
         }
@@ -27,15 +25,13 @@ namespace UnityEngine
         static TextAsset LoadText(string path)
         {
             if (texts.TryGetValue(path, out TextAsset cached)) return cached;
-            string file = Path.Combine(AppContext.BaseDirectory, "Resources", path);
-            string dir = Path.GetDirectoryName(file);
-            if (!Directory.Exists(dir)) return null;
-            foreach (string f in Directory.GetFiles(dir, Path.GetFileName(file) + ".*"))
+            foreach (string kind in new[] { ".txt", ".json", ".bytes" })
             {
-                if (Path.GetFileNameWithoutExtension(f) != Path.GetFileName(file) || Array.IndexOf(textKinds, Path.GetExtension(f).ToLowerInvariant()) < 0) continue;
+                string file = Path.Combine(AppContext.BaseDirectory, "Resources", path + kind);
+                if (!File.Exists(file)) continue;
                 int depth = EngineHost.assetDepth;
                 EngineHost.assetDepth = 1;
-                TextAsset t = new TextAsset(File.ReadAllText(f)) { name = Path.GetFileName(file) };
+                TextAsset t = new TextAsset(File.ReadAllText(file)) { name = Path.GetFileName(path) };
                 EngineHost.assetDepth = depth;
                 return texts[path] = t;
             }

@@ -29,12 +29,6 @@ namespace UnityEngine
         {
             if ((object)p != null && p.destroyed) p = null;
             if (ReferenceEquals(p, parentRef)) return;
-            for (Transform t = p; (object)t != null; t = t.parentRef)
-                if (ReferenceEquals(t, this))
-                {
-                    Debug.LogError("Can't make '" + name + "' a child of itself or of its own child.");
-                    return;
-                }
             Vector3 wp = position, ws = lossyScale;
             Quaternion wr = rotation;
             bool was = gameObject.activeInHierarchy;
@@ -126,10 +120,12 @@ namespace UnityEngine
 
         public void LookAt(Transform target) { LookAt(target.position); }
 
+        /// <summary>Turns forward to the point, up staying toward the world's up (no roll).</summary>
         public void LookAt(Vector3 worldPosition)
         {
             Vector3 d = worldPosition - position;
-            if (d.sqrMagnitude > 1e-12f) rotation = Quaternion.LookRotation(d, Vector3.up);
+            if (d.sqrMagnitude > 1e-12f)
+                rotation = Quaternion.Euler(-Mathf.Atan2(d.y, (float)Math.Sqrt(d.x * d.x + d.z * d.z)) * Mathf.Rad2Deg, Mathf.Atan2(d.x, d.z) * Mathf.Rad2Deg, 0);
         }
     }
 

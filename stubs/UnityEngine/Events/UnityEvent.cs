@@ -1,5 +1,6 @@
-// Stand-in for the Unity engine (UnityEngine.Events): UnityAction delegates and UnityEvent, the
-// persistent (saved) calls followed by the listeners added at run time, in the order they were added.
+// Stand-in for the Unity engine (UnityEngine.Events, and UnityEditor.Events.UnityEventTools): UnityAction
+// delegates and UnityEvent, the saved calls followed by the listeners added at run time, in the order
+// they were added.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -8,21 +9,21 @@ namespace UnityEngine.Events
 {
     public delegate void UnityAction();
 
-    /// <summary>Instantiate gives a cloned component a fresh event holding only the persistent calls.</summary>
+    /// <summary>Instantiate gives a cloned component a fresh event holding only the saved calls.</summary>
     [Serializable]
     public class UnityEvent
     {
         /// <summary>A call saved with the scene or prefab (target and method name), kept by Instantiate
         /// with its target remapped.</summary>
         [Serializable]
-        public class PersistentCall
+        public class SavedCall
         {
             public Object target;
             public string methodName;
         }
 
         [NonSerialized] readonly List<UnityAction> listeners = new List<UnityAction>();
-        [SerializeField] internal List<PersistentCall> persistentCalls = new List<PersistentCall>();
+        [SerializeField] internal List<SavedCall> savedCalls = new List<SavedCall>();
 
         public void AddListener(UnityAction call) { if (call != null) listeners.Add(call); }
 
@@ -30,7 +31,7 @@ namespace UnityEngine.Events
         // add more while the event runs.
         public void Invoke()
         {
-            foreach (PersistentCall c in persistentCalls.ToArray())
+            foreach (SavedCall c in savedCalls.ToArray())
             {
                 if (c.target == null) continue;
                 MethodInfo m = c.target.GetType().GetMethod(c.methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic,
@@ -50,7 +51,7 @@ namespace UnityEditor.Events
     {
         public static void AddPersistentListener(UnityEngine.Events.UnityEvent unityEvent, UnityEngine.Events.UnityAction call)
         {
-            unityEvent.persistentCalls.Add(new UnityEngine.Events.UnityEvent.PersistentCall { target = (UnityEngine.Object)call.Target, methodName = call.Method.Name });
+            unityEvent.savedCalls.Add(new UnityEngine.Events.UnityEvent.SavedCall { target = (UnityEngine.Object)call.Target, methodName = call.Method.Name });
         }
     }
 }
