@@ -75,10 +75,10 @@ public class LevelTests : GameTest
         Assert.Equal(0, EngineHost.ErrorCount);
     }
 
-    // Job 1, InitStarUI: level 1 (g 0.3/0.6/0.9) and level 4 (g 1/2/3, total raised by g3st + 0.1),
+    // Job 1, InitStarUI: level 2 (g 0.3/0.6/0.9) and level 4 (g 1/2/3, total raised by g3st + 0.1),
     // on the 400 wide bar; totals 10 * (time / 3) throws * 3 cubes.
     [Theory]
-    [InlineData(1, 450f, 120f, 240f, 360f)]
+    [InlineData(2, 450f, 120f, 240f, 360f)]
     [InlineData(4, 480f * 3.1f, 400f / 3.1f, 800f / 3.1f, 1200f / 3.1f)]
     public void StarThresholds_ArePlacedOnTheBar(int _level, float _total, float _x1, float _x2, float _x3)
     {
@@ -100,12 +100,12 @@ public class LevelTests : GameTest
         Assert.Equal(30, rule.nowScore);
         Assert.Equal(1, Perfects());
         Assert.Equal("30", rule.gameUI.starDetect.scoreText.text);
-        Assert.Equal(30f / 450f, rule.gameUI.starDetect.fillImage.fillAmount, 3);
+        Assert.Equal(30f / 585f, rule.gameUI.starDetect.fillImage.fillAmount, 3);
         Assert.Equal(Vector3.zero, rule.gameUI.starDetect.Stars[0].transform.localScale);
 
         rule.AddScore(200);
         EngineHost.Run(1f);
-        Assert.Equal(230f / 450f, rule.gameUI.starDetect.fillImage.fillAmount, 3);
+        Assert.Equal(230f / 585f, rule.gameUI.starDetect.fillImage.fillAmount, 3);
         Assert.Equal(Vector3.one, rule.gameUI.starDetect.Stars[0].transform.localScale);
         Assert.Equal(Vector3.zero, rule.gameUI.starDetect.Stars[1].transform.localScale);
     }

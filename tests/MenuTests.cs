@@ -182,7 +182,10 @@ public class MenuTests : GameTest
         LoadCover();
         ManageStartAnimation _intro = Object.FindObjectOfType<ManageStartAnimation>();
         Assert.Null(MasterAudio.CurrentPlaylistName);
-        EngineHost.Run(1.5f);
+        EngineHost.Run(0.9f);
+        Assert.False(_intro.startCutScene.isPlaying);
+        EngineHost.Run(0.6f);
+        Assert.True(_intro.startCutScene.isPlaying);
         Assert.Equal(0, _intro.group.alpha);
         EngineHost.Run(17f);
         Assert.InRange(_intro.group.alpha, 0.2f, 0.8f);
