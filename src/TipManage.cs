@@ -49,6 +49,7 @@ public class TipManage : MonoBehaviour
             _tip.transform.localPosition = Vector3.zero;
             _tip.SetActive(true);
             nowTip = _tip;
+            Debug.Log("Tip " + _name + " on " + _target.name);
 
             Button _button = _target.GetComponentInChildren<Button>();
             if (_button == null)
