@@ -1,10 +1,10 @@
-using System;
 using System.Collections.Generic;
 using EnhancedUI.EnhancedScroller;
 using Slate;
 using UnityEditor.Events;
 using UnityEngine;
 using UnityEngine.UI;
+using static SceneParts;
 
 // Scene "Cover", the menu: the level map and scene picker (LevelAndScenePanel), the diamond counter,
 // the daily bonus opener, the intro cutscene; and the "DailyBonusCanvas" prefab it loads.
@@ -18,44 +18,18 @@ public static class CoverScene
         EngineHost.RegisterAsset("scene4", MakeSprite(64, 64));
     }
 
-    static GameObject Node(string _name, Transform _parent)
-    {
-        GameObject _obj = new GameObject(_name, typeof(RectTransform));
-        if (_parent != null)
-        {
-            _obj.transform.SetParent(_parent, false);
-        }
-        return _obj;
-    }
-
-    static T Add<T>(string _name, Transform _parent) where T : Component
-    {
-        return Node(_name, _parent).AddComponent<T>();
-    }
-
     static Sprite MakeSprite(int _width, int _height)
     {
         return EngineHost.AsAsset(() => Sprite.Create(new Texture2D(_width, _height), new Rect(0, 0, _width, _height), new Vector2(0.5f, 0.5f)));
     }
 
-    static Button AddButton(string _name, Transform _parent, Action _onClick)
-    {
-        Button _button = Add<Button>(_name, _parent);
-        _button.gameObject.AddComponent<Image>();
-        if (_onClick != null)
-        {
-            _button.onClick.AddListener(() => _onClick());
-        }
-        return _button;
-    }
-
     static void Build()
     {
-        Transform _canvas = Node("Canvas", null).transform;
+        Transform _canvas = UI("Canvas", null).transform;
 
         // The level map and the scene picker.
         LevelAndScenePanel _panel = Add<LevelAndScenePanel>("LevelAndScenePanel", _canvas);
-        Transform _map = Node("LevelMap", _panel.transform).transform;
+        Transform _map = UI("LevelMap", _panel.transform).transform;
         Sprite _head = MakeSprite(120, 90), _selected = MakeSprite(110, 110), _notSelected = MakeSprite(90, 90);
         for (int i = 1; i <= 40; i++)
         {
@@ -89,7 +63,7 @@ public static class CoverScene
         }
         foreach (string _name in new string[] { "Go", "DoubleAd" })
         {
-            UITween _tween = AddButton(_name, _panel.transform, null).gameObject.AddComponent<UITween>();
+            UITween _tween = Btn(_name, _panel.transform).gameObject.AddComponent<UITween>();
             _tween.tweenName = _name;
             _tween.startHidden = true;
         }
@@ -100,7 +74,7 @@ public static class CoverScene
         _scroller.viewportSize = 5 * 113f;
         _scroller.loop = true;
         _scroller.dataNumberMuti = 3;
-        _scroller.container = Node("Container", _scroller.transform).transform;
+        _scroller.container = UI("Container", _scroller.transform).transform;
         SceneSelectControl _picker = _scroller.gameObject.AddComponent<SceneSelectControl>();
         _picker.scroller = _scroller;
         _picker.levelAndScenePanel = _panel;
@@ -115,8 +89,8 @@ public static class CoverScene
 
         // The daily bonus buttons.
         DailyBonusExample _bonus = Add<DailyBonusExample>("DailyBonus", _canvas);
-        AddButton("OpenDailyBonus", _bonus.transform, _bonus.OnOpen);
-        AddButton("OneDayLater", _bonus.transform, _bonus.OneDayLater);
+        Btn("OpenDailyBonus", _bonus.transform, _bonus.OnOpen);
+        Btn("OneDayLater", _bonus.transform, _bonus.OneDayLater);
 
         // The intro: a cutscene seen through a black mask that fades in, then out to the menu.
         ManageStartAnimation _intro = Add<ManageStartAnimation>("StartAnimation", _canvas);

@@ -1,10 +1,9 @@
 using System;
 using System.Collections.Generic;
-using UnityEditor.Events;
 using UnityEngine;
-using UnityEngine.Events;
 using UnityEngine.UI;
 using Lean;
+using static SceneParts;
 
 // The host's part for the level: builds "InGame_Main" (what its saved scene holds: GameRule and its
 // references, the player and the painter with their brushes, a straight road, the environments,
@@ -278,37 +277,11 @@ public static class InGameMainScene
         box.isTrigger = trigger;
     }
 
-    static GameObject New(string name, Transform parent = null, Vector3 position = default(Vector3))
-    {
-        GameObject obj = new GameObject(name);
-        obj.transform.SetParent(parent, false);
-        obj.transform.localPosition = position;
-        return obj;
-    }
-
     static Image Img(string name, Transform parent, Color? color = null)
     {
-        Image image = New(name, parent).AddComponent<Image>();
+        Image image = Add<Image>(name, parent);
         image.color = color ?? Color.white;
         return image;
-    }
-
-    static Text Label(string name, Transform parent)
-    {
-        return New(name, parent).AddComponent<Text>();
-    }
-
-    // A button with its saved click call, if any.
-    static Button Btn(string name, Transform parent, UnityAction call = null)
-    {
-        GameObject obj = New(name, parent);
-        obj.AddComponent<Image>();
-        Button button = obj.AddComponent<Button>();
-        if (call != null)
-        {
-            UnityEventTools.AddPersistentListener(button.onClick, call);
-        }
-        return button;
     }
 
     static RectTransform Rect(string name, Transform parent, float x)

@@ -13,9 +13,7 @@ static class Make
 {
     public static Transform Obj(string _name, Transform _parent = null)
     {
-        Transform t = new GameObject(_name).transform;
-        if (_parent != null) t.SetParent(_parent, false);
-        return t;
+        return SceneParts.New(_name, _parent).transform;
     }
 
     public static T Add<T>(string _name, Transform _parent = null) where T : Component
