@@ -28,21 +28,28 @@ public class CharactorInfo : MonoBehaviour
     }
 
     /// <summary>
-    /// Sets the character's scale and shows the saved outfit: each DecorateItem child shows the
-    /// worn item of its type (item index counts from 1), or nothing when none is worn.
+    /// Sets the character's scale and shows the saved outfit on its DecorateItem children.
     /// </summary>
     public void FreshView(float _scale)
     {
         transform.localScale = Vector3.one * _scale;
-        GDECharactorInfoData _outfit = Main.Sington().GetNowCharactorData();
-        foreach (DecorateItem _item in GetComponentsInChildren<DecorateItem>())
+        Dress(GetComponentsInChildren<DecorateItem>(), Main.Sington().GetNowCharactorData());
+    }
+
+    /// <summary>
+    /// Each DecorateItem shows the worn item of its type (item index counts from 1), or nothing
+    /// when none is worn.
+    /// </summary>
+    public static void Dress(DecorateItem[] _items, GDECharactorInfoData _outfit)
+    {
+        foreach (DecorateItem _item in _items)
         {
             GDEDecorateItemData _data = Main.Sington().GetDecorateItemData(WornKey(_outfit, _item.decorateType));
             _item.SetDecorate(_data == null ? -1 : _data.itemIndex - 1);
         }
     }
 
-    public static string WornKey(GDECharactorInfoData _outfit, DecorateType _type)
+    static string WornKey(GDECharactorInfoData _outfit, DecorateType _type)
     {
         switch (_type)
         {

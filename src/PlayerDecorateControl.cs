@@ -15,18 +15,9 @@ public class PlayerDecorateControl : MonoBehaviour
         NotificationCenter.DefaultCenter.AddObserver(this, "ResetView");
     }
 
-    /// <summary>
-    /// Each DecorateItem shows the child of its slot's item: itemIndex counts from 1, children
-    /// from 0.
-    /// </summary>
     public void FreshView()
     {
-        GDECharactorInfoData _data = Main.Sington().GetNowTempCharactorData();
-        for (int i = 0; i < decorateItems.Length; i++)
-        {
-            string _key = CharactorInfo.WornKey(_data, decorateItems[i].decorateType);
-            decorateItems[i].SetDecorate(Main.Sington().GetDecorateItemData(_key).itemIndex - 1);
-        }
+        CharactorInfo.Dress(decorateItems, Main.Sington().GetNowTempCharactorData());
     }
 
     void ResetView()

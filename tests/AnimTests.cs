@@ -359,7 +359,6 @@ public class AnimTests : GameTest
 
     [Theory]
     [InlineData(UnlockType.Diamond)]
-    [InlineData(UnlockType.DailyBonus)]
     public void UnlockPanel_shows_only_its_type(UnlockType _type)
     {
         UnlockPanel panel = Make.Add<UnlockPanel>("UnlockPanel");

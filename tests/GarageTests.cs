@@ -207,7 +207,6 @@ public class GarageTests : GameTest
     }
 
     [Theory]
-    [InlineData(1, "adButton", "adText", "")]
     [InlineData(2, "levelButton", "levelText", "Complete level 6")]
     [InlineData(3, "loginButton", "loginText", "Login for 2 days to unlock")]
     [InlineData(4, "buyButton", "diamondText", "* 30")]

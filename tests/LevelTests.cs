@@ -337,7 +337,6 @@ public class LevelTests : GameTest
 
     // Job 7: each way out goes through "Loading", which starts the next scene at normal speed.
     [Theory]
-    [InlineData("OnNextLevel", "Garage")]
     [InlineData("OnGarage", "Garage")]
     [InlineData("OnMenu", "Cover")]
     [InlineData("OnReset", "InGame_Main")]

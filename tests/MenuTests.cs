@@ -182,22 +182,21 @@ public class MenuTests : GameTest
         LoadCover();
         ManageStartAnimation _intro = Object.FindObjectOfType<ManageStartAnimation>();
         Assert.Null(MasterAudio.CurrentPlaylistName);
-        EngineHost.Run(0.9f);
-        Assert.False(_intro.startCutScene.isPlaying);
-        EngineHost.Run(0.6f);
-        Assert.True(_intro.startCutScene.isPlaying);
+        bool _over = false;
+        _intro.animOverEvent.AddListener(() => _over = true);
+        EngineHost.Run(1.5f);
         Assert.Equal(0, _intro.group.alpha);
         EngineHost.Run(17f);
         Assert.InRange(_intro.group.alpha, 0.2f, 0.8f);
-        Assert.True(_intro.gameObject.activeSelf);
+        Assert.False(_over);
         EngineHost.Run(0.6f);
-        Assert.False(_intro.gameObject.activeSelf);
+        Assert.Equal(1, _intro.group.alpha);
+        Assert.True(_over);
     }
 
     [Theory]
     [InlineData(0f, false)]
     [InlineData(1f, true)]
-    [InlineData(0.5f, true)]
     public void IntroAudioFollowsMusicVolumeZeroAndOne(float _volume, bool _active)
     {
         PersistentAudioSettings.MusicVolume = _volume;

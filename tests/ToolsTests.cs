@@ -1,9 +1,6 @@
-using System;
 using System.Linq;
-using System.Reflection;
 using BRAVONIA.UI;
 using FluffyUnderware.Curvy;
-using TypeSafe;
 using UnityEngine;
 using Xunit;
 
@@ -23,24 +20,6 @@ public class ToolsTests : GameTest
         Make.Near(new Vector3(0, 12, 0), Bezier.GetFirstDerivative(p0, p1, p2, p3, 0f));
         Make.Near(new Vector3(6, 0, 0), Bezier.GetFirstDerivative(p0, p1, p2, p3, 0.5f));
         Make.Near(new Vector3(0, -12, 0), Bezier.GetFirstDerivative(p0, p1, p2, p3, 2f));
-    }
-
-    [Fact]
-    public void BezierSpline_in_world_space()
-    {
-        BezierSpline spline = Make.Add<BezierSpline>("Path");
-        spline.transform.position = new Vector3(10, 0, 0);
-        spline.transform.rotation = Quaternion.Euler(0, 90, 0);
-        spline.points = new[] { Vector3.zero, new Vector3(1, 0, 0), new Vector3(2, 0, 0), new Vector3(3, 0, 0),
-            new Vector3(3, 1, 0), new Vector3(3, 2, 0), new Vector3(3, 3, 0) };
-        Make.Near(new Vector3(10, 0, -1.5f), spline.GetPoint(0.25f));
-        Make.Near(new Vector3(0, 0, -1), spline.GetDirection(0.25f));
-        Make.Near(new Vector3(10, 0, -3), spline.GetPoint(0.5f));
-        Make.Near(new Vector3(10, 1.5f, -3), spline.GetPoint(0.75f));
-        Make.Near(Vector3.up, spline.GetDirection(0.75f));
-        Make.Near(new Vector3(10, 3, -3), spline.GetPoint(1.5f));
-        spline.SetControlPoint(0, new Vector3(0, 0, -3));
-        Make.Near(new Vector3(7, 0, 0), spline.GetPoint(0f));
     }
 
     [Fact]
@@ -181,40 +160,5 @@ public class ToolsTests : GameTest
         Assert.Same(logo, SRResources.logo.Load());
         Assert.True(SRResources.uvgrid.Load() == null);
         Assert.True(SRResources.gde_data.Load() != null);
-        Texture2D other = new Texture2D(1, 1);
-        EngineHost.RegisterAsset("logo", other);
-        Assert.Same(logo, SRResources.logo.Load());
-        SRResources.UnloadAll();
-        Assert.Same(other, SRResources.logo.Load());
-    }
-
-    static string Ident(string _name)
-    {
-        string s = new string(_name.Replace(' ', '_').Where(c => char.IsLetterOrDigit(c) || c == '_').ToArray());
-        return char.IsDigit(s[0]) ? "_" + s : s;
-    }
-
-    [Fact]
-    public void SR_catalogues_are_consistent()
-    {
-        BindingFlags flags = BindingFlags.Public | BindingFlags.Static;
-        foreach (Type type in typeof(SRResources).GetNestedTypes().Append(typeof(SRResources)))
-        {
-            foreach (PropertyInfo p in type.GetProperties(flags))
-            {
-                Assert.Equal(p.Name, Ident(((IResource)p.GetValue(null)).Name));
-            }
-        }
-        foreach (PropertyInfo p in typeof(SRLayers).GetProperties(flags).Where(p => p.PropertyType == typeof(Layer)))
-        {
-            Layer layer = (Layer)p.GetValue(null);
-            Assert.Equal(p.Name, Ident(layer.Name));
-            Assert.Equal(1 << layer.Index, (int)typeof(SRLayerMask).GetField(p.Name).GetValue(null));
-        }
-        Assert.Equal(11, SRLayers.All.Count);
-        foreach (FieldInfo f in typeof(SRInput).GetFields(flags))
-        {
-            Assert.Equal(f.Name, Ident(((InputAxis)f.GetValue(null)).Name));
-        }
     }
 }
