@@ -63,7 +63,7 @@ public static class CoverScene
         }
         foreach (string _name in new string[] { "Go", "DoubleAd" })
         {
-            UITween _tween = Btn(_name, _panel.transform).gameObject.AddComponent<UITween>();
+            UITween _tween = Btn(_name, _panel.transform, _name == "Go" ? _panel.OnGo : null).gameObject.AddComponent<UITween>();
             _tween.tweenName = _name;
             _tween.startHidden = true;
         }

@@ -224,6 +224,6 @@ public static class GarageScene
         _garage.playerControl = _playerControl;
         _garage.playerDecorateControl = _decorate;
         _garage.housedAd = _houseAd;
-        _garage.nextButton = Btn("NextButton", _canvas.transform);
+        _garage.nextButton = Btn("NextButton", _canvas.transform, _garage.OnNext);
     }
 }

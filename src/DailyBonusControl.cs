@@ -3,8 +3,9 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The daily bonus canvas. PlayerPrefs "NowDay" is the day of the year last seen and
-/// "HasGotReward" 1 once that day's reward is taken; a new day makes the reward claimable again.
+/// The daily bonus canvas. PlayerPrefs "NowDay" is the day of the year last seen, "HasGotReward"
+/// 1 once that day's reward is taken and "BonusDay" the slot of that day; a new day makes the
+/// next slot's reward claimable (after the last slot, the first again).
 /// </summary>
 public class DailyBonusControl : MonoBehaviour
 {
@@ -20,15 +21,22 @@ public class DailyBonusControl : MonoBehaviour
         {
             PlayerPrefs.SetInt("NowDay", _today);
             PlayerPrefs.SetInt("HasGotReward", 0);
+            PlayerPrefs.SetInt("BonusDay", (PlayerPrefs.GetInt("BonusDay", -1) + 1) % dayList.Count);
         }
         getButton.SetActive(PlayerPrefs.GetInt("HasGotReward", 0) == 0);
     }
 
     /// <summary>
-    /// Marks today's reward taken: not claimable again until a new day.
+    /// Adds the money of today's slot to the user's diamonds and marks it taken: not claimable
+    /// again until a new day.
     /// </summary>
     public void GetReward()
     {
+        if (PlayerPrefs.GetInt("HasGotReward", 0) == 1)
+        {
+            return;
+        }
         PlayerPrefs.SetInt("HasGotReward", 1);
+        Main.Sington().GetUserData().nowDiamond += FindObjectOfType<DayBonusData>().datDatas[PlayerPrefs.GetInt("BonusDay", 0)].money;
     }
 }

@@ -22,4 +22,12 @@ public class GarageControl : MonoBehaviour
     {
         single = this;
     }
+
+    /// <summary>
+    /// The next button: plays the user's level through the loading scene.
+    /// </summary>
+    public void OnNext()
+    {
+        Loading.LoadScene("InGame_Main", "Loading");
+    }
 }

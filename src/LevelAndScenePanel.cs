@@ -61,4 +61,12 @@ public class LevelAndScenePanel : MonoBehaviour
             Main.Sington().GetUserData().nowScene = _scene.Key;
         }
     }
+
+    /// <summary>
+    /// The "Go" button: plays the level to play through the loading scene.
+    /// </summary>
+    public void OnGo()
+    {
+        Loading.LoadScene("InGame_Main", "Loading");
+    }
 }

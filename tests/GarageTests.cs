@@ -396,6 +396,19 @@ public class GarageTests : GameTest
         }
     }
 
+    // Job 7
+    [Fact]
+    public void NextButton_PlaysTheUsersLevelThroughLoading()
+    {
+        Main.Sington().GetUserData().nowlevel = 2;
+        Load();
+        garage.nextButton.onClick.Invoke();
+        Assert.Equal("Loading", SceneManager.GetActiveScene().name);
+        EngineHost.Run(0.6f);
+        Assert.Equal("InGame_Main", SceneManager.GetActiveScene().name);
+        Assert.Same(Main.Sington().GetNowLevelData(2), GameRule.singe.levelData);
+    }
+
     [Fact]
     public void RemoveAds_BillsAndOnceBoughtClosesEveryAd()
     {

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using DarkTonic.MasterAudio;
 using EnhancedUI.EnhancedScroller;
+using GameDataEditor;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -112,6 +113,20 @@ public class MenuTests : GameTest
         Assert.Equal(_scene, Main.Sington().GetUserData().nowScene);
     }
 
+    // Job 7
+    [Fact]
+    public void GoPlaysTheChosenLevelThroughLoading()
+    {
+        Main.Sington().GetNowLevelData(4).isunlcok = true;
+        LoadCover();
+        Click("Level_4");
+        Click("Go");
+        Assert.Equal("Loading", SceneManager.GetActiveScene().name);
+        EngineHost.Run(0.6f);
+        Assert.Equal("InGame_Main", SceneManager.GetActiveScene().name);
+        Assert.Same(Main.Sington().GetNowLevelData(4), GameRule.singe.levelData);
+    }
+
     [Fact]
     public void BoughtSceneUnlocksAndBecomesTheUsersScene()
     {
@@ -125,8 +140,9 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void DailyBonusOpensFilledAndIsClaimableAgainAfterOneDayLaterOrANewDay()
+    public void DailyBonusGivesTheDaysSlotOnceADayAndTheNextSlotOnANewDay()
     {
+        GDEUserDataData _user = Main.Sington().GetUserData();
         LoadCover();
         Click("OpenDailyBonus");
         DailyBonusControl _control = Object.FindObjectOfType<DailyBonusControl>();
@@ -135,14 +151,24 @@ public class MenuTests : GameTest
         Button _get = _control.getButton.GetComponent<Button>();
         Assert.True(_get.gameObject.activeSelf);
         _get.onClick.Invoke();
+        _get.onClick.Invoke();
         EngineHost.Step();
         Assert.False(_get.gameObject.activeSelf);
+        Assert.Equal(50 + 100, _user.nowDiamond);
+        // OneDayLater's first call keeps today (day 1 again), its second makes a new day (day 2).
         Click("OneDayLater");
         Assert.True(_get.gameObject.activeSelf);
+        Click("OneDayLater");
         _get.onClick.Invoke();
-        PlayerPrefs.SetInt("NowDay", System.DateTime.Now.AddDays(-1).DayOfYear);
-        EngineHost.Step();
-        Assert.True(_get.gameObject.activeSelf);
+        Assert.Equal(150 + 200, _user.nowDiamond);
+        // Six more days: past day 7, day 1 again.
+        for (int i = 0; i < 6; i++)
+        {
+            PlayerPrefs.SetInt("NowDay", 0);
+            EngineHost.Step();
+        }
+        _get.onClick.Invoke();
+        Assert.Equal(350 + 100, _user.nowDiamond);
     }
 
     [Theory]
