@@ -503,7 +503,7 @@ public class GameRule : MonoBehaviour
 		gameUI.OpenWin ();
 
 		// Stars are counted against the thresholds from InitStarUI; a diamond is given only the
-		// first time a level reaches three stars.
+		// first time a level reaches three stars (its best stars, saved below, are still fewer).
 		int _HadStar = 0;
 		if (nowScore >= s1Time) {
 			_HadStar++;
@@ -513,7 +513,7 @@ public class GameRule : MonoBehaviour
 		}
 		if (nowScore >= s3Time) {
 			_HadStar++;
-			if (!levelData.haveGetReward) {
+			if (levelData.nowStars < 3) {
 				Main.Sington ().GetUserData ().nowDiamond++;
 			}
 		}

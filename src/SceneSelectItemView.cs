@@ -38,7 +38,7 @@ public class SceneSelectItemView :  EnhancedScrollerCellView {
 
     /// <summary>
     /// Sprite paths are loaded from Resources on every refresh. A scene named "News" hides its name
-    /// and name background.
+    /// and name background; any other scene shows them, also in a reused cell.
     /// </summary>
     public override void RefreshCellView()
     {
@@ -46,12 +46,8 @@ public class SceneSelectItemView :  EnhancedScrollerCellView {
         view.overrideSprite = Resources.Load<Sprite>(_data.buttonViewImage);
         view.SetNativeSize();
         nameText.text = _data.sceneName;
-        if (_data.sceneName=="News")
-        {
-            nameText.gameObject.SetActive(false);
-            nameBG.SetActive(false);
-        }
-            
+        nameText.gameObject.SetActive(_data.sceneName != "News");
+        nameBG.SetActive(_data.sceneName != "News");
     }
     public void SetLock(bool isLock = true)
     {

@@ -48,13 +48,13 @@ public class SnapTransformValue : MonoBehaviour {
             // The int cast truncates toward zero, so the two checks below finish the rounding for
             // either sign: 7.6 with unit 2 gives 6, then the remainder 1.6 exceeds 1, giving 8.
             targetValue = (int)(targetValue / snapFloatUnit) * snapFloatUnit;
-            if ((valueSave - targetValue) > snapFloatUnit * 0.5f)
+            if ((valueSave - targetValue) >= snapFloatUnit * 0.5f)
             {
                 targetValue += snapFloatUnit;
             }
             // For negatives the truncation lands above the value: -7.6 with unit 2 gives -6, the
             // remainder -1.6 is below -1, giving -8.
-            if ((valueSave - targetValue) < -snapFloatUnit * 0.5f)
+            else if ((valueSave - targetValue) <= -snapFloatUnit * 0.5f)
             {
                 targetValue -= snapFloatUnit;
             }

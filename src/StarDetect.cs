@@ -113,10 +113,8 @@ public class StarDetect : MonoBehaviour
         if (_nowTime - nowTime > 50)
         {
 
-            nowTime = _nowTime;
             PlayChangeTimeAnim();
-            // nowTime was already set to the target, so this tween goes from target to target. The
-            // visible fill comes from the OnUpdate calls.
+            // Runs the bar from the old score to the new one.
             DOTween.To(() => nowTime, x => nowTime = x, _nowTime, duration).OnUpdate(UpdataView);
             // The red channel is used for all three colour parts, so the outline fades to an
             // opaque grey and back.
@@ -205,12 +203,12 @@ public class StarDetect : MonoBehaviour
     {
         if (fistImageTween == null)
         {
-            fistImageTween = fistImage.transform.DOScale(0.1f, 0.1f).SetRelative().SetLoops(3, LoopType.Yoyo);
+            fistImageTween = fistImage.transform.DOScale(0.1f, 0.1f).SetRelative().SetLoops(2, LoopType.Yoyo);
         }
         else
         { 
             if(!fistImageTween.IsPlaying())
-             fistImageTween = fistImage.transform.DOScale(0.1f, 0.1f).SetRelative().SetLoops(3, LoopType.Yoyo);
+             fistImageTween = fistImage.transform.DOScale(0.1f, 0.1f).SetRelative().SetLoops(2, LoopType.Yoyo);
         }
     }
 

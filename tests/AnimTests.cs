@@ -124,8 +124,8 @@ public class AnimTests : GameTest
 
     [Theory]
     [InlineData(SplineWalkerMode.Once, 3f)]
-    [InlineData(SplineWalkerMode.Loop, 0.6f)]
-    [InlineData(SplineWalkerMode.PingPong, 2.4f)]
+    [InlineData(SplineWalkerMode.Loop, 2.4f)]
+    [InlineData(SplineWalkerMode.PingPong, 0.6f)]
     public void CoinFly_modes_past_the_end(SplineWalkerMode _mode, float _x)
     {
         BezierSpline spline = Make.Add<BezierSpline>("Path");
@@ -134,7 +134,7 @@ public class AnimTests : GameTest
         coin.mode = _mode;
         int calls = 0;
         coin.StartFly(spline, 1f, () => calls++);
-        for (int i = 0; i < 4; i++)
+        for (int i = 0; i < 6; i++)
         {
             EngineHost.Step(0.3f);
         }

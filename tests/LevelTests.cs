@@ -75,11 +75,11 @@ public class LevelTests : GameTest
         Assert.Equal(0, EngineHost.ErrorCount);
     }
 
-    // Job 1, InitStarUI: level 2 (g 0.3/0.6/0.9) and level 4 (g 1/2/3, total raised by g3st + 0.1),
-    // on the 400 wide bar; totals 10 * (time / 3) throws * 3 cubes.
+    // Job 1, InitStarUI: level 2 (g 0.25/0.4/0.55) and level 5 (g 0.55/0.85/1.15, total raised by
+    // g3st + 0.1), on the 400 wide bar; totals 10 * (time / 3) throws * 3 cubes.
     [Theory]
-    [InlineData(2, 450f, 120f, 240f, 360f)]
-    [InlineData(4, 480f * 3.1f, 400f / 3.1f, 800f / 3.1f, 1200f / 3.1f)]
+    [InlineData(2, 450f, 100f, 160f, 220f)]
+    [InlineData(5, 480f * 1.25f, 176f, 272f, 368f)]
     public void StarThresholds_ArePlacedOnTheBar(int _level, float _total, float _x1, float _x2, float _x3)
     {
         StarDetect bar = Load(_level).gameUI.starDetect;
@@ -100,14 +100,18 @@ public class LevelTests : GameTest
         Assert.Equal(30, rule.nowScore);
         Assert.Equal(1, Perfects());
         Assert.Equal("30", rule.gameUI.starDetect.scoreText.text);
-        Assert.Equal(30f / 585f, rule.gameUI.starDetect.fillImage.fillAmount, 3);
+        Assert.Equal(30f / 450f, rule.gameUI.starDetect.fillImage.fillAmount, 3);
         Assert.Equal(Vector3.zero, rule.gameUI.starDetect.Stars[0].transform.localScale);
 
+        // A jump of more than 50 runs the bar from the old score; the fist pulses back to its size.
         rule.AddScore(200);
+        EngineHost.Run(0.3f);
+        Assert.InRange(rule.gameUI.starDetect.fillImage.fillAmount, 40f / 450f, 200f / 450f);
+        Make.Near(Vector3.one, rule.gameUI.starDetect.fistImage.transform.localScale);
         EngineHost.Run(1f);
-        Assert.Equal(230f / 585f, rule.gameUI.starDetect.fillImage.fillAmount, 3);
-        Assert.Equal(Vector3.one, rule.gameUI.starDetect.Stars[0].transform.localScale);
-        Assert.Equal(Vector3.zero, rule.gameUI.starDetect.Stars[1].transform.localScale);
+        Assert.Equal(230f / 450f, rule.gameUI.starDetect.fillImage.fillAmount, 3);
+        Assert.Equal(Vector3.one, rule.gameUI.starDetect.Stars[1].transform.localScale);
+        Assert.Equal(Vector3.zero, rule.gameUI.starDetect.Stars[2].transform.localScale);
     }
 
     [Fact]
@@ -295,6 +299,29 @@ public class LevelTests : GameTest
         rule.ShowLevelCompleteUI();
         Assert.Equal(diamonds + 1, Main.Sington().GetUserData().nowDiamond);
         Assert.Equal(0, EngineHost.ErrorCount);
+    }
+
+    // Level 1 played with every cube caught (the player runs into each throw) ends with three stars.
+    [Fact]
+    public void EveryCubeCaught_GivesThreeStars()
+    {
+        GameRule rule = Play();
+        RunUntil(() => rule.gameUI.winPanel.activeSelf, 60);
+        Assert.Equal(3, Main.Sington().GetNowLevelData(1).nowStars);
+    }
+
+    // The diamond comes with the first three-star result, also after a win with fewer stars.
+    [Fact]
+    public void ThreeStarsAfterAWinWithTwo_GiveTheDiamond()
+    {
+        Main.Sington().GetNowLevelData(2).nowStars = 2;
+        Main.Sington().GetNowLevelData(2).haveGetReward = true;
+        GameRule rule = Play(2);
+        int diamonds = Main.Sington().GetUserData().nowDiamond;
+        rule.AddScore(500);
+        rule.ShowLevelCompleteUI();
+        Assert.Equal(diamonds + 1, Main.Sington().GetUserData().nowDiamond);
+        Assert.Equal(3, Main.Sington().GetNowLevelData(2).nowStars);
     }
 
     [Theory]

@@ -98,6 +98,19 @@ public class MenuTests : GameTest
         }
     }
 
+    // A cell that showed "News" and is reused for another scene shows its name again.
+    [Fact]
+    public void ScenePickerShowsTheNamesAfterAJump()
+    {
+        LoadCover();
+        Object.FindObjectOfType<SceneSelectControl>().JumpTo(2);
+        EngineHost.Step();
+        foreach (SceneSelectItemView _cell in Cells())
+        {
+            Assert.Equal(_cell.nameText.text != "News", _cell.nameText.gameObject.activeSelf && _cell.nameBG.activeSelf);
+        }
+    }
+
     [Theory]
     [InlineData(1, 1, "Scene_2")]
     [InlineData(-1, -1, "Scene_1")]

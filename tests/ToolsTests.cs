@@ -38,6 +38,13 @@ public class ToolsTests : GameTest
         Make.Near(new Vector3(1.5f, 1, 1), snap.transform.localScale);
     }
 
+    [Fact]
+    public void SnapFloat_rounds_halves_away_from_zero()
+    {
+        Assert.Equal(-3f, SnapTransformValue.snapFloat(-2.25f, 1.5f));
+        Assert.Equal(0.5f, SnapTransformValue.snapFloat(0.375f, 0.25f));
+    }
+
     [Theory]
     [InlineData(TransformAdjustSpace.Self, TransformAdjustCalculation.Addition, 2f, 2f, 3f)]
     [InlineData(TransformAdjustSpace.Local, TransformAdjustCalculation.Addition, 1f, 2f, 4f)]

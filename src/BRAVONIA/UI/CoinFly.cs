@@ -50,11 +50,12 @@ namespace BRAVONIA.UI
 
         /// <summary>
         /// The callback runs before PlayReachAnim. FlyingMoneyManage's callback destroys this
-        /// object.
+        /// object. Only Once stops here; Loop and PingPong walk on.
         /// </summary>
         private void FlyOver()
         {
-            doFyl = false;
+            if (mode == SplineWalkerMode.Once)
+                doFyl = false;
             if(flyOverCallback!=null)
                 flyOverCallback();
             PlayReachAnim();
