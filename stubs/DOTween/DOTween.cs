@@ -21,7 +21,7 @@ namespace DG.Tweening
 {
     public enum Ease { Linear, OutQuad, OutExpo, OutBack }
 
-    public enum LoopType { Restart, Yoyo, Incremental }
+    public enum LoopType { Yoyo, Incremental }
 
     public abstract class Tween
     {

@@ -1,6 +1,6 @@
 // Stand-in for Rateme (VascoGames.Rateme): the rate-the-game prompt after a level. No prompt shows:
-// CompleteLevel records the level (lastCompletedLevel) and calls the callback at once.
-// The handler is made on demand on a DontDestroyOnLoad object, so EngineHost.Reset clears the record.
+// CompleteLevel calls the callback at once.
+// The handler is made on demand on a DontDestroyOnLoad object.
 using System;
 using UnityEngine;
 
@@ -9,7 +9,6 @@ namespace VascoGames.Rateme
     public class RatemeLevelHandler : MonoBehaviour
     {
         static RatemeLevelHandler instance;
-        public string lastCompletedLevel;
 
         public static RatemeLevelHandler GetInstance()
         {
@@ -24,7 +23,6 @@ namespace VascoGames.Rateme
 
         public void CompleteLevel(string _level, Action _callback)
         {
-            lastCompletedLevel = _level;
             if (_callback != null) _callback();
         }
     }

@@ -1,7 +1,7 @@
 // Stand-in for TypeSafe (namespace TypeSafe): the types the generated catalogues SRResources,
 // SRLayers and SRInput are made of. A Resource<T> names an asset under Resources/ and loads it with
-// Resources.Load<T>(path); PrefabResource is a Resource<GameObject>; Layer is a named layer index;
-// InputAxis a named input axis. TypeSafeUtil filters a catalogue by asset type and unloads it.
+// Resources.Load<T>(path); PrefabResource is a Resource<GameObject>; Layer (a layer's name and index)
+// and InputAxis (an axis name) keep nothing. TypeSafeUtil filters a catalogue by asset type and unloads it.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -9,7 +9,6 @@ namespace TypeSafe
 {
     public interface IResource
     {
-        string Name { get; }
         void Unload();
     }
 
@@ -20,11 +19,8 @@ namespace TypeSafe
 
         public Resource(string name, string path)
         {
-            Name = name;
             this.path = path;
         }
-
-        public string Name { get; private set; }
 
         public T Load()
         {
@@ -69,21 +65,13 @@ namespace TypeSafe
     {
         public Layer(string name, int index)
         {
-            Name = name;
-            Index = index;
         }
-
-        public string Name { get; private set; }
-        public int Index { get; private set; }
     }
 
     public class InputAxis
     {
         public InputAxis(string name)
         {
-            Name = name;
         }
-
-        public string Name { get; private set; }
     }
 }

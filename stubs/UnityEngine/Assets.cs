@@ -37,8 +37,6 @@ namespace UnityEngine
 
     public class AudioClip : Object
     {
-        /// <summary>Length in seconds.</summary>
-        public float length { get; set; }
     }
 
     public class PhysicMaterial : Object

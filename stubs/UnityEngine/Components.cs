@@ -33,24 +33,21 @@ namespace UnityEngine
         public bool GetBool(string name) { return bools.TryGetValue(name, out bool v) && v; }
     }
 
-    /// <summary>No sound device: Play marks the source playing until a clip with a length has run out
-    /// (real time) when not looping.</summary>
+    /// <summary>No sound device: Play marks the source playing.</summary>
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
         public bool loop;
         [NonSerialized] bool playing;
-        [NonSerialized] float startTime;
 
         public bool isPlaying
         {
-            get { return playing && (loop || clip == null || clip.length <= 0 || Time.realtimeSinceStartup - startTime < clip.length); }
+            get { return playing; }
         }
 
         public void Play()
         {
             playing = true;
-            startTime = Time.realtimeSinceStartup;
         }
     }
 

@@ -24,11 +24,6 @@ namespace UnityEngine
             EngineHost.objects.Add(this);
         }
 
-        public GameObject(string name, params Type[] components) : this(name)
-        {
-            foreach (Type t in components) AddComponent(t);
-        }
-
         // ---- activation ----
 
         public bool activeSelf { get { return active; } }

@@ -41,7 +41,6 @@ namespace UnityEngine
         // ---- Instantiate ----
 
         public static Object Instantiate(Object original) { return Clone(original, false, default, default); }
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Clone(original, true, position, rotation); }
         public static T Instantiate<T>(T original) where T : Object { return (T)Clone(original, false, default, default); }
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Clone(original, true, position, rotation); }
 

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine): colliders and trigger physics, plainly. Each fixed step,
-// two enabled colliders on active objects, one of them a trigger, whose world boxes start to overlap
+// two colliders on active objects, one of them a trigger, whose world boxes start to overlap
 // send OnTriggerEnter(the other collider) to both objects.
 using System;
 using System.Collections.Generic;
@@ -8,7 +8,6 @@ namespace UnityEngine
 {
     public abstract class Collider : Component
     {
-        public bool enabled { get; set; } = true;
         public bool isTrigger { get; set; }
 
         /// <summary>The axis-aligned world box holding the collider.</summary>
@@ -47,7 +46,7 @@ namespace UnityEngine
             touching.Clear();
         }
 
-        static bool Live(Collider c) { return !c.destroyed && c.enabled && c.gameObject.activeInHierarchy; }
+        static bool Live(Collider c) { return !c.destroyed && c.gameObject.activeInHierarchy; }
 
         internal static void Step()
         {

@@ -82,7 +82,7 @@ namespace UnityEngine
             set { localRot = (object)parentRef == null ? value : Quaternion.Inverse(parentRef.rotation) * value; }
         }
 
-        public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
+        public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
         public Vector3 lossyScale { get { return (object)parentRef == null ? localScl : Vector3.Scale(parentRef.lossyScale, localScl); } }
 
         public Vector3 forward { get { return rotation * Vector3.forward; } }

@@ -33,10 +33,10 @@ public class ZallalinSDK : MonoBehaviour
     }
 
     /// <summary>Test switch: purchases succeed.</summary>
-    public static bool approveBilling { get { return Instance().approve; } set { Instance().approve = value; } }
+    public static bool approveBilling { set { Instance().approve = value; } }
 
     /// <summary>Test switch: a rewarded video is ready.</summary>
-    public static bool videoReady { get { return Instance().video; } set { Instance().video = value; } }
+    public static bool videoReady { set { Instance().video = value; } }
 
     public bool IsRewardUnityVideoAdReady()
     {
