@@ -10,8 +10,8 @@ public class DailyBonusExample : MonoBehaviour {
     public void OneDayLater()
     {
         DateTime now = DateTime.Now;
-        // d++ is post-increment, so the first call stores today, the next yesterday, and so on.
-        DateTime nowAddDays = now.AddDays(-(d++));
+        // Each call stores one day further back: yesterday, then the day before, and so on.
+        DateTime nowAddDays = now.AddDays(-(++d));
         // Clears the claimed flag so the reward can be taken again.
         PlayerPrefs.SetInt("HasGotReward", 0);
         PlayerPrefs.SetInt("NowDay", nowAddDays.DayOfYear);

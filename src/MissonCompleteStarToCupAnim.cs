@@ -67,7 +67,7 @@ public class MissonCompleteStarToCupAnim : SequenceAnimItem
 
     /// <summary>
     /// Each star waits showStarTime more than the one before. delayShowWinOverTime adds up to the
-    /// callback delay: 3 stars gives 1.5 s.
+    /// callback delay: 3 stars gives 1.5 s, and the cup adds showCupAnim.
     /// </summary>
     public override void StartAnim(Action _callBack = null)
     {
@@ -105,9 +105,6 @@ public class MissonCompleteStarToCupAnim : SequenceAnimItem
             {
                 DOVirtual.DelayedCall(delayShowWinOverTime, () =>
                 {
-                    // This addition runs inside the delayed call, after the callback delay was
-                    // read, so the callback does not wait for the trophy.
-                    delayShowWinOverTime+=showCupAnim;
                     cupRoot.gameObject.SetActive(true);
                     // Starts the trophy 100 times too large and shrinks it to normal over
                     // showCupAnim.
@@ -121,11 +118,12 @@ public class MissonCompleteStarToCupAnim : SequenceAnimItem
 
                     });
                 });
+                delayShowWinOverTime+=showCupAnim;
             }
 
         }
 
-        // With 0 stars the callback fires at once. With 3 it fires at 1.5 s.
+        // With 0 stars the callback fires at once. With 3 it fires at 1.5 s, or 1.7 s with the cup.
         DOVirtual.DelayedCall(delayShowWinOverTime, () =>
         {
             if (_callBack != null)

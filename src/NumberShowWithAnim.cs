@@ -67,7 +67,8 @@ public class NumberShowWithAnim : MonoBehaviour
 
         }
 
-        // Any later change, up or down, replaces the text at once and plays the reward sound.
+        // Any later change, up or down, counts the text from the shown number to the new one and
+        // plays the reward sound.
         if (targetNumber != money)
         {
             FreshFlag = false;
@@ -77,7 +78,7 @@ public class NumberShowWithAnim : MonoBehaviour
             {
                 // text must hold a plain integer here, or int.Parse throws.
                 nowNumber = int.Parse(text.text.ToString());
-                text.text = targetNumber.ToString();
+                StartCoroutine(DoAnim(text, nowNumber, targetNumber));
             }
             MasterAudio.PlaySound("GetReward");
         }

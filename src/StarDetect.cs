@@ -116,9 +116,8 @@ public class StarDetect : MonoBehaviour
             PlayChangeTimeAnim();
             // Runs the bar from the old score to the new one.
             DOTween.To(() => nowTime, x => nowTime = x, _nowTime, duration).OnUpdate(UpdataView);
-            // The red channel is used for all three colour parts, so the outline fades to an
-            // opaque grey and back.
-            outLineImage.DOColor(new Color(outLineImage.color.r, outLineImage.color.r, outLineImage.color.r, 1), 0.5f * duration).SetLoops(2, LoopType.Yoyo);
+            // The outline fades to its own colour, opaque, and back.
+            outLineImage.DOColor(new Color(outLineImage.color.r, outLineImage.color.g, outLineImage.color.b, 1), 0.5f * duration).SetLoops(2, LoopType.Yoyo);
             scoreText.text = _nowTime.ToString();
 
            return CheckStarsShow(_nowTime);

@@ -154,8 +154,8 @@ public class AnimTests : GameTest
     [Theory]
     [InlineData(0, 0f)]
     [InlineData(1, 0.5f)]
-    [InlineData(3, 1.5f)]
-    public void StarToCupAnim_calls_back_half_a_second_a_star(int _stars, float _time)
+    [InlineData(3, 1.7f)]
+    public void StarToCupAnim_calls_back_half_a_second_a_star_and_after_the_cup(int _stars, float _time)
     {
         MissonCompleteStarToCupAnim anim = WinUI().missonCompleteStarToCupAnim;
         int calls = 0;

@@ -103,9 +103,14 @@ public class LevelTests : GameTest
         Assert.Equal(30f / 450f, rule.gameUI.starDetect.fillImage.fillAmount, 3);
         Assert.Equal(Vector3.zero, rule.gameUI.starDetect.Stars[0].transform.localScale);
 
-        // A jump of more than 50 runs the bar from the old score; the fist pulses back to its size.
+        // A jump of more than 50 runs the bar from the old score; the fist pulses back to its size
+        // and the outline flashes its own colour, opaque.
+        Image _outline = rule.gameUI.starDetect.outLineImage;
+        _outline.color = new Color(1, 0.5f, 0, 0.2f);
         rule.AddScore(200);
         EngineHost.Run(0.3f);
+        Assert.Equal(0.5f, _outline.color.g, 3);
+        Assert.True(_outline.color.a > 0.4f);
         Assert.InRange(rule.gameUI.starDetect.fillImage.fillAmount, 40f / 450f, 200f / 450f);
         Make.Near(Vector3.one, rule.gameUI.starDetect.fistImage.transform.localScale);
         EngineHost.Run(1f);

@@ -168,10 +168,9 @@ public class MenuTests : GameTest
         EngineHost.Step();
         Assert.False(_get.gameObject.activeSelf);
         Assert.Equal(50 + 100, _user.nowDiamond);
-        // OneDayLater's first call keeps today (day 1 again), its second makes a new day (day 2).
+        // Each OneDayLater press makes a new day: day 2.
         Click("OneDayLater");
         Assert.True(_get.gameObject.activeSelf);
-        Click("OneDayLater");
         _get.onClick.Invoke();
         Assert.Equal(150 + 200, _user.nowDiamond);
         // Six more days: past day 7, day 1 again.
@@ -187,7 +186,7 @@ public class MenuTests : GameTest
     [Theory]
     [InlineData(1f)]
     [InlineData(0f)]
-    public void DiamondCounterFollowsAChangeWithinHalfASecond(float _scale)
+    public void DiamondCounterCountsToAChangeFromTheNextPoll(float _scale)
     {
         TimeManager.scale = _scale;
         LoadCover();
@@ -195,23 +194,11 @@ public class MenuTests : GameTest
         Assert.Equal("50", _money.text.text);
         EngineHost.Run(0.2f);
         Main.Sington().GetUserData().nowDiamond = 80;
-        EngineHost.Run(0.5f);
-        Assert.Equal("80", _money.text.text);
+        EngineHost.Run(1.3f);
+        Assert.InRange(int.Parse(_money.text.text), 60, 70);
         Assert.Equal("GetReward", MasterAudio.LastSoundPlayed);
-    }
-
-    [Fact]
-    public void DoAnimCountsFromTo()
-    {
-        moneyShow _money = LoadCover().gameObject.AddComponent<moneyShow>();
-        Text _text = _money.gameObject.AddComponent<Text>();
-        bool _done = false;
-        _money.StartCoroutine(_money.DoAnim(_text, 0, 100, 2, () => _done = true));
-        EngineHost.Run(1f);
-        Assert.InRange(int.Parse(_text.text), 45, 55);
-        EngineHost.Run(1.1f);
-        Assert.Equal("100", _text.text);
-        Assert.True(_done);
+        EngineHost.Run(1.2f);
+        Assert.Equal("80", _money.text.text);
     }
 
     [Fact]
