@@ -15,7 +15,7 @@ public class ChangeTips : MonoBehaviour {
     void Start () {
         // Change increments before showing, so the first sprite shown is the one after this random
         // pick, wrapping to 0.
-        nowIndex = Random.Range(0, strs.Length);
+        nowIndex = Random.Range(0, tipsSprite.Length);
         Change();
     }
 

@@ -34,18 +34,20 @@ public class FlyingMoney : MonoBehaviour
         {
             // The template is left alone; the copy is activated, so the template may be inactive.
             _targetObj = (Transform)Instantiate(targetText, targetText.position, targetText.rotation);
+            // Each call's callbacks keep their own copy, so overlapping calls do not share one.
+            Transform _copy = _targetObj;
             _targetObj.gameObject.SetActive(true);
             _targetObj.parent = targetText.parent;
             _targetObj.localScale = Vector3.one;
             // SetUpdate(true) runs the tween on unscaled time, so it still plays when the time
             // scale is 0.
             _targetObj.DOMoveY(_targetObj.position.y + moveUpDistance, animTime * moveUpTimePecent).SetUpdate(true).OnComplete(
-                Anim2
+                () => Anim2(_copy)
                 );
         }
     }
 
-    public void Anim2()
+    public void Anim2(Transform _targetObj)
     {
         Transform finalPoint2;
         //移动到consumenumberFinalPosition
@@ -55,17 +57,17 @@ public class FlyingMoney : MonoBehaviour
             finalPoint2 = FindObjectOfType<FinalPosition>().transform;
             // Reparented before moving so the copy ends up under the marker.
             _targetObj.SetParent(finalPoint2);
-            _targetObj.DOMove(finalPoint2.position, timemove).SetUpdate(true).SetEase(loopType).OnComplete(Anim3);
+            _targetObj.DOMove(finalPoint2.position, timemove).SetUpdate(true).SetEase(loopType).OnComplete(() => Anim3(_targetObj));
         }
         else
         {
             // With no marker the move is skipped and the copy fades where it is.
-            Anim3();
+            Anim3(_targetObj);
         }
 
     }
 
-    public void Anim3()
+    public void Anim3(Transform _targetObj)
     {
         if (_targetObj.GetComponent<CanvasGroup>())
         {

@@ -201,7 +201,7 @@ public class GameRule : MonoBehaviour
 
 
 		float _totalScore = CaculateTotalScore ();
-		GDELevelDataData _Levedata = Main.Sington ().GetNowLevelData (Main.Sington ().GetUserData ().nowlevel);
+		GDELevelDataData _Levedata = levelData;
 		if (levelData.g3st > 1) {
 			_totalScore *= (_Levedata.g3st + 0.1f);
 			Debug.Log ("_totalScore:" + _totalScore);

@@ -27,9 +27,9 @@ public class ManageStartAnimation : MonoBehaviour {
 		MasterAudio.StopAllPlaylists ();
         Invoke("AnimationStart", animtionTime);//动画的逐渐变大
         group.DOFade(0, blackShow).SetEase(Ease.Linear);//显示摄像机动画初始渐变
-        // Both delays count from Start, not from when the cutscene begins. With a length of 20 and
-        // animtionFinishTime of 2, the fade to black starts 18 seconds after Start.
-        Invoke("AnimationOver", timeEnd - animtionFinishTime);//动画的渐变黑
+        // The fade to black starts animtionFinishTime before the cutscene, which begins at
+        // animtionTime, ends: with 1, a length of 20 and 2, 19 seconds after Start.
+        Invoke("AnimationOver", animtionTime + timeEnd - animtionFinishTime);//动画的渐变黑
 
 
     }

@@ -17,12 +17,15 @@ using UnityEngine.UI;
     }
 
     /// <summary>
-    /// GetKeyUp is polled in FixedUpdate, so a key release can be missed on frames with no physics
-    /// step.
+    /// The key release is read every frame in Update; the jump moves in the physics steps.
     /// </summary>
-    void FixedUpdate()
+    void Update()
     {
         if (Input.GetKeyUp(KeyCode.Space)) { jumpBool = true; }
+    }
+
+    void FixedUpdate()
+    {
         if (jumpBool)
         {
             // Speeds grow each step until just past the max, so they may overshoot by one

@@ -51,6 +51,9 @@ public class AnimTests : GameTest
         Time.timeScale = 0;
         fly.PlayAnim();
         Transform copy = root.GetChild(1);
+        // A second reward at once flies its own copy.
+        fly.PlayAnim();
+        Transform second = root.GetChild(2);
         EngineHost.Run(0.9f);
         if (_marker)
         {
@@ -64,7 +67,7 @@ public class AnimTests : GameTest
             Assert.InRange(copy.GetComponent<CanvasGroup>().alpha, 0.01f, 0.99f);
         }
         EngineHost.Run(0.4f);
-        Assert.True(copy == null && fly.targetText != null);
+        Assert.True(copy == null && second == null && fly.targetText != null);
     }
 
     [Fact]
@@ -294,19 +297,19 @@ public class AnimTests : GameTest
         EngineHost.Build(() =>
         {
             tips = Make.Add<ChangeTips>("Tips");
-            tips.strs = new string[0];
             tips.tipsSprite = new[] { a, b };
             tips.tipsImage = Make.Add<Image>("Image", tips.transform);
         });
         EngineHost.Step();
-        Assert.Equal(b, tips.tipsImage.sprite);
+        Sprite first = tips.tipsImage.sprite;
+        Assert.Contains(first, new[] { a, b });
         Assert.InRange(tips.tipsImage.color.a, 0f, 0.1f);
         EngineHost.Run(1f);
         Assert.Equal(1f, tips.tipsImage.color.a);
         EngineHost.Run(1.1f);
-        Assert.Equal(a, tips.tipsImage.sprite);
+        Assert.NotEqual(first, tips.tipsImage.sprite);
         EngineHost.Run(2f);
-        Assert.Equal(b, tips.tipsImage.sprite);
+        Assert.Equal(first, tips.tipsImage.sprite);
     }
 
     [Fact]
@@ -317,7 +320,9 @@ public class AnimTests : GameTest
         EngineHost.PressKey(KeyCode.Space);
         EngineHost.Step();
         EngineHost.ReleaseKey(KeyCode.Space);
-        EngineHost.Step();
+        // The release is seen on a frame with no physics step; the next step jumps.
+        EngineHost.Step(0.01f);
+        EngineHost.Step(0.01f);
         Make.Near(new Vector3(1.01f, 1.01f, 0), jumper.transform.position);
         EngineHost.Step();
         Make.Near(new Vector3(1.03f, 1.03f, 0), jumper.transform.position);

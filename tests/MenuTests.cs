@@ -212,7 +212,7 @@ public class MenuTests : GameTest
         _intro.animOverEvent.AddListener(() => _over = true);
         EngineHost.Run(1.5f);
         Assert.Equal(0, _intro.group.alpha);
-        EngineHost.Run(17f);
+        EngineHost.Run(18f);
         Assert.InRange(_intro.group.alpha, 0.2f, 0.8f);
         Assert.False(_over);
         EngineHost.Run(0.6f);
