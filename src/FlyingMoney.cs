@@ -9,8 +9,6 @@ using DG.Tweening;
 public class FlyingMoney : MonoBehaviour
 {
     public Transform targetText;
-    //UI对象的目标位置
-    private Transform _targetObj;
     //动画时间
     public float animTime = 2;
     //向上移动的距离
@@ -33,16 +31,16 @@ public class FlyingMoney : MonoBehaviour
         if (targetText)
         {
             // The template is left alone; the copy is activated, so the template may be inactive.
-            _targetObj = (Transform)Instantiate(targetText, targetText.position, targetText.rotation);
-            // Each call's callbacks keep their own copy, so overlapping calls do not share one.
-            Transform _copy = _targetObj;
+            // Each call keeps its own copy, handed on to Anim2 and Anim3, so overlapping calls do
+            // not share one.
+            var _targetObj = (Transform)Instantiate(targetText, targetText.position, targetText.rotation);
             _targetObj.gameObject.SetActive(true);
             _targetObj.parent = targetText.parent;
             _targetObj.localScale = Vector3.one;
             // SetUpdate(true) runs the tween on unscaled time, so it still plays when the time
             // scale is 0.
             _targetObj.DOMoveY(_targetObj.position.y + moveUpDistance, animTime * moveUpTimePecent).SetUpdate(true).OnComplete(
-                () => Anim2(_copy)
+                () => Anim2(_targetObj)
                 );
         }
     }
