@@ -27,7 +27,7 @@ static class Make
     }
 }
 
-// Jobs 20 to 25: reward animations and the small behaviours.
+// Reward animations and the small behaviours.
 public class AnimTests : GameTest
 {
     [Theory]
@@ -268,7 +268,7 @@ public class AnimTests : GameTest
         Assert.Equal(_systemOnPause ? SleepTimeout.SystemSetting : focused, Screen.sleepTimeout);
     }
 
-    // PlayerShadow is job 3's (LevelTests, through the scene).
+    // PlayerShadow is tested in LevelTests, through the scene.
     [Fact]
     public void FaceRenderCamera_and_CameraView()
     {

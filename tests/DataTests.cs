@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// Issue 3: the game data served by Main from Resources/gde_data.json.
+// The game data served by Main from Resources/gde_data.json.
 public class DataTests : GameTest
 {
     [Fact]

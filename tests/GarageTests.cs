@@ -8,7 +8,7 @@ using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
 
-// Jobs 9-14: the garage scene as example/ builds it.
+// The garage scene as example/ builds it.
 public class GarageTests : GameTest
 {
     ClosetPanel closet;
@@ -396,7 +396,6 @@ public class GarageTests : GameTest
         }
     }
 
-    // Job 7
     [Fact]
     public void NextButton_PlaysTheUsersLevelThroughLoading()
     {

@@ -8,7 +8,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// Scene "InGame_Main" as example/ builds it: jobs 1-8 of jobs.md, then the rules GameRule rests on.
+// Scene "InGame_Main" as example/ builds it: playing a level, then the rules GameRule rests on.
 public class LevelTests : GameTest
 {
     static GameRule Load(int _level = 1)
@@ -47,7 +47,6 @@ public class LevelTests : GameTest
         return GameObject.Find("Block_" + _index).GetComponent<Collider>();
     }
 
-    // Job 1
     [Fact]
     public void StartLevel_SetsTheStageAndStartsPlayAfterThePaintersIntro()
     {
@@ -75,7 +74,7 @@ public class LevelTests : GameTest
         Assert.Equal(0, EngineHost.ErrorCount);
     }
 
-    // Job 1, InitStarUI: level 2 (g 0.25/0.4/0.55) and level 5 (g 0.55/0.85/1.15, total raised by
+    // InitStarUI: level 2 (g 0.25/0.4/0.55) and level 5 (g 0.55/0.85/1.15, total raised by
     // g3st + 0.1), on the 400 wide bar; totals 10 * (time / 3) throws * 3 cubes.
     [Theory]
     [InlineData(2, 450f, 100f, 160f, 220f)]
@@ -89,7 +88,7 @@ public class LevelTests : GameTest
         Assert.Equal(_x3, bar.StarsRoot[2].rectTransform.anchoredPosition.x, 1);
     }
 
-    // Job 2: the painter throws three cubes every 3 s onto the road; the player runs into them.
+    // The painter throws three cubes every 3 s onto the road; the player runs into them.
     [Fact]
     public void Score_CaughtCubesScoreAndFillTheBar()
     {
@@ -147,7 +146,6 @@ public class LevelTests : GameTest
         Assert.Equal(_multi, bar.scoreMultiAnim.transform.localScale != Vector3.one);
     }
 
-    // Job 3
     [Fact]
     public void RunTheRoad_PainterPaintsAheadAndThePlayerHealsOnPaint()
     {
@@ -210,7 +208,7 @@ public class LevelTests : GameTest
         Assert.Equal(60, player.nowBlood);
     }
 
-    // Job 4: no video → fail screen; a video watched → revived; refused → fail screen.
+    // No video → fail screen; a video watched → revived; refused → fail screen.
     [Theory]
     [InlineData(false, false)]
     [InlineData(true, true)]
@@ -263,7 +261,7 @@ public class LevelTests : GameTest
         }
     }
 
-    // Job 5, on level 3 (its prop is body_3) with a three-star score.
+    // On level 3 (its prop is body_3) with a three-star score.
     [Fact]
     public void Win_DoorThenLevelCompleteScreenWithRewards()
     {
@@ -346,7 +344,7 @@ public class LevelTests : GameTest
         Assert.True(Main.Sington().GetNowLevelData(_min).isunlcok);
     }
 
-    // Job 6, through the top bar's pause button and the panel's resume button.
+    // Through the top bar's pause button and the panel's resume button.
     [Fact]
     public void PauseAndResume()
     {
@@ -367,7 +365,7 @@ public class LevelTests : GameTest
         Assert.True(rule.zallalinAdMobBanner.isShowing);
     }
 
-    // Job 7: each way out goes through "Loading", which starts the next scene at normal speed.
+    // Each way out goes through "Loading", which starts the next scene at normal speed.
     [Theory]
     [InlineData("OnGarage", "Garage")]
     [InlineData("OnMenu", "Cover")]
@@ -396,7 +394,6 @@ public class LevelTests : GameTest
         Assert.Same(Main.Sington().GetNowLevelData(2), GameRule.singe.levelData);
     }
 
-    // Job 8
     [Fact]
     public void TestPanel_ShowsTimeLevelAndJumpWaitTime()
     {

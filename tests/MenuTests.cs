@@ -7,7 +7,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// Issue 6, jobs 15-19: the menu scene "Cover" as example/ builds it.
+// The menu scene "Cover" as example/ builds it.
 public class MenuTests : GameTest
 {
     static LevelAndScenePanel LoadCover()
@@ -126,7 +126,6 @@ public class MenuTests : GameTest
         Assert.Equal(_scene, Main.Sington().GetUserData().nowScene);
     }
 
-    // Job 7
     [Fact]
     public void GoPlaysTheChosenLevelThroughLoading()
     {

@@ -4,8 +4,7 @@ using FluffyUnderware.Curvy;
 using UnityEngine;
 using Xunit;
 
-// Jobs 26 and 27 (editor tools run from their context-menu methods, typed catalogues) and the
-// Bezier maths of job 21.
+// Editor tools run from their context-menu methods, the typed catalogues and the Bezier maths.
 public class ToolsTests : GameTest
 {
     [Fact]
