@@ -5,7 +5,7 @@ public class DailyBonusExample : MonoBehaviour {
     public int d = 0;
     public void OnOpen()
     {
-        var canvasObj = (GameObject)Instantiate(Resources.Load("DailyBonusCanvas"));
+        Instantiate(Resources.Load("DailyBonusCanvas"));
     }
     public void OneDayLater()
     {

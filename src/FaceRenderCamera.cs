@@ -22,7 +22,6 @@ public class FaceRenderCamera : MonoBehaviour
 
 
 
-        Vector3 tempV = this.transform.eulerAngles;
         this.transform.LookAt(renderCamera.transform);
     }
 }

@@ -33,7 +33,7 @@ public class FlyingMoney : MonoBehaviour
             // The template is left alone; the copy is activated, so the template may be inactive.
             // Each call keeps its own copy, handed on to Anim2 and Anim3, so overlapping calls do
             // not share one.
-            var _targetObj = (Transform)Instantiate(targetText, targetText.position, targetText.rotation);
+            var _targetObj = Instantiate(targetText, targetText.position, targetText.rotation);
             _targetObj.gameObject.SetActive(true);
             _targetObj.parent = targetText.parent;
             _targetObj.localScale = Vector3.one;
@@ -76,8 +76,8 @@ public class FlyingMoney : MonoBehaviour
         }
         else
         {
-            // A CanvasGroup is added so the whole copy can fade; 0.1f matches disappearTimepesent.
-            _targetObj.gameObject.AddComponent<CanvasGroup>().DOFade(0, animTime * 0.1f).SetUpdate(true).OnComplete(() =>
+            // A CanvasGroup is added so the whole copy can fade.
+            _targetObj.gameObject.AddComponent<CanvasGroup>().DOFade(0, animTime * disappearTimepesent).SetUpdate(true).OnComplete(() =>
             {
                 Destroy(_targetObj.gameObject);
             });

@@ -37,7 +37,7 @@ public class GetRewardAnim : MonoBehaviour
         // Does nothing when no template is set.
         if (targetText)
         {
-            var _targetObj = (Transform)Instantiate(targetText, targetText.position, targetText.rotation);
+            var _targetObj = Instantiate(targetText, targetText.position, targetText.rotation);
             _targetObj.gameObject.SetActive(true);
             _targetObj.parent = targetText.parent;
             _targetObj.localScale = Vector3.one;
@@ -93,9 +93,8 @@ public class GetRewardAnim : MonoBehaviour
                         }
                         else
                         {
-                            // A CanvasGroup is added so the whole copy can fade; 0.1f matches
-                            // disappearTimepesent.
-                            _targetObj.gameObject.AddComponent<CanvasGroup>().DOFade(0, animTime * 0.1f).SetUpdate(true).OnComplete(() =>
+                            // A CanvasGroup is added so the whole copy can fade.
+                            _targetObj.gameObject.AddComponent<CanvasGroup>().DOFade(0, animTime * disappearTimepesent).SetUpdate(true).OnComplete(() =>
                             {
                                 Destroy(_targetObj.gameObject);
                             });

@@ -43,7 +43,7 @@ public class TipManage : MonoBehaviour
                 return;
             }
             HideTip();
-            GameObject _tip = tipPrefab != null ? (GameObject)Instantiate(tipPrefab) : new GameObject();
+            GameObject _tip = tipPrefab != null ? Instantiate(tipPrefab) : new GameObject();
             _tip.name = _name;
             _tip.transform.SetParent(_target.transform);
             _tip.transform.localPosition = Vector3.zero;

@@ -34,7 +34,7 @@ public class UIParticlesManage : MonoBehaviour
         {
             return;
         }
-        GameObject _obj = (GameObject)Instantiate(_particle.gameObject, _position, Quaternion.identity);
+        GameObject _obj = Instantiate(_particle.gameObject, _position, Quaternion.identity);
         _obj.transform.SetParent(_parent);
         _obj.transform.position = _position;
         _obj.SetActive(true);

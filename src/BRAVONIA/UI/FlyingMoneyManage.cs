@@ -40,7 +40,7 @@ namespace BRAVONIA.UI
 
         private GameObject CopyObj(GameObject _Obj)
         {
-            GameObject obj = (GameObject)Instantiate(_Obj, _Obj.transform.position, _Obj.transform.rotation);
+            GameObject obj = Instantiate(_Obj, _Obj.transform.position, _Obj.transform.rotation);
             obj.gameObject.SetActive(true);
             obj.transform.SetParent(_Obj.transform.parent);
             // Keeps the source scale, unlike FlyingMoney, which forces one.
