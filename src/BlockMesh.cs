@@ -6,11 +6,11 @@ using UnityEngine;
 public class BlockMesh : MonoBehaviour
 {
     public BlockMeshState nowState = BlockMeshState.normal;
-    public ColorInfo olorinfo = new ColorInfo();
+    public ColorInfo colorInfo = new ColorInfo();
 
     public void ChangeColor(ColorInfo _colorInfo)
     {
-        olorinfo.CopyColorInfo(_colorInfo);
+        colorInfo.CopyColorInfo(_colorInfo);
         nowState = BlockMeshState.right;
     }
 }

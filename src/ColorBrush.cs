@@ -4,7 +4,7 @@ public class ColorBrush : MonoBehaviour {
 
     public ColorInfo nowColorInfo;
     float startHeight = 0.88f;
-    Collider nownowCollider;
+    Collider nowCollider;
 
     public ParticleSystem[] rail;
     public ParticleSystem brush;
@@ -46,24 +46,24 @@ public class ColorBrush : MonoBehaviour {
     {
         // Remembers the last collider, so staying on one block or re-entering it right away paints
         // it only once.
-        if (other != nownowCollider)
+        if (other != nowCollider)
         {
-            nownowCollider = other;
+            nowCollider = other;
 
             other.transform.GetComponent<BlockMesh>().ChangeColor(nowColorInfo);
         }
     }
-    public void SetColorInfo(ColorInfo _olorInfo)
+    public void SetColorInfo(ColorInfo _colorInfo)
     {
-        nowColorInfo = _olorInfo;
+        nowColorInfo = _colorInfo;
         // ID 1 uses specialYellow for the particles instead of the color stored in the info.
         if (nowColorInfo.ID != 1)
         {
             for (int i = 0; i < rail.Length; i++)
             {
-                rail[i].startColor = _olorInfo.color;
+                rail[i].startColor = _colorInfo.color;
             }
-            brush.startColor = _olorInfo.color;
+            brush.startColor = _colorInfo.color;
         }
         else
         {

@@ -84,10 +84,10 @@ public class PlayerControl : CharactorInfo
             FreshBlood(OneRoadBlockAddBlood);
             // The outfit is retextured only when the color ID changes, so running over blocks of
             // one color sets the textures once.
-            if (nowColorID != blockMesh.olorinfo.ID)
+            if (nowColorID != blockMesh.colorInfo.ID)
             {
-                nowColorID = blockMesh.olorinfo.ID;
-                SetClothesColor(blockMesh.olorinfo.playerBodyTexture, blockMesh.olorinfo.playerHatTexture);
+                nowColorID = blockMesh.colorInfo.ID;
+                SetClothesColor(blockMesh.colorInfo.playerBodyTexture, blockMesh.colorInfo.playerHatTexture);
             }
         }
         else

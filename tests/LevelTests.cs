@@ -157,7 +157,7 @@ public class LevelTests : GameTest
         BlockMesh behind = Block((int)(painterZ / InGameMainScene.BlockLength) - 2).GetComponent<BlockMesh>();
         BlockMesh ahead = Block((int)(painterZ / InGameMainScene.BlockLength) + 2).GetComponent<BlockMesh>();
         Assert.Equal(BlockMeshState.right, behind.nowState);
-        Assert.Equal(1, behind.olorinfo.ID);
+        Assert.Equal(1, behind.colorInfo.ID);
         Assert.Equal(BlockMeshState.normal, ahead.nowState);
         Assert.Equal(Color.yellow, brush.brush.startColor);
 
