@@ -201,18 +201,17 @@ public class GameRule : MonoBehaviour
 
 
 		float _totalScore = CaculateTotalScore ();
-		GDELevelDataData _Levedata = levelData;
 		if (levelData.g3st > 1) {
-			_totalScore *= (_Levedata.g3st + 0.1f);
+			_totalScore *= (levelData.g3st + 0.1f);
 			Debug.Log ("_totalScore:" + _totalScore);
-			s1Time = _totalScore * (_Levedata.g1st / (_Levedata.g3st + 0.1f));
-			s2Time = _totalScore * (_Levedata.g2st / (_Levedata.g3st + 0.1f));
-			s3Time = _totalScore * (_Levedata.g3st / (_Levedata.g3st + 0.1f));
+			s1Time = _totalScore * (levelData.g1st / (levelData.g3st + 0.1f));
+			s2Time = _totalScore * (levelData.g2st / (levelData.g3st + 0.1f));
+			s3Time = _totalScore * (levelData.g3st / (levelData.g3st + 0.1f));
 
 		} else {
-			s1Time = _totalScore * _Levedata.g1st;
-			s2Time = _totalScore * _Levedata.g2st;
-			s3Time = _totalScore * _Levedata.g3st;
+			s1Time = _totalScore * levelData.g1st;
+			s2Time = _totalScore * levelData.g2st;
+			s3Time = _totalScore * levelData.g3st;
 		}
 
 
